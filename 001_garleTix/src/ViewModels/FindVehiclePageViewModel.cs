@@ -1,0 +1,394 @@
+using garleTix.Models;
+using Xamarin.Forms;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using garleTix.Provider;
+using System;
+using garleTix.Helpers;
+using garleTix.Models.Request;
+using System.Linq;
+using garleTix.Views.Popup;
+using garleTix.Resx;
+using garleTix.Provider.Company.Companies;
+
+namespace garleTix.ViewModels
+{
+    /// <summary>
+    /// Search screen state. Pickup and return dates are kept in order by their setters, and each
+    /// choice is saved to Settings so the screen reopens with it.
+    /// </summary>
+    public class FindVehiclePageViewModel : Notify.Base
+    {
+        public IList<LocationInfo> PickupList
+        {
+            get { return _pickupList ?? (_pickupList = new ObservableCollection<LocationInfo>()); }
+            set
+            {
+                this._pickupList = value;
+                this.OnPropertyChanged("PickupList");
+            }
+        }
+
+        public IList<string> CurrencyList
+        {
+            get { return _currencyList ?? (_currencyList = new ObservableCollection<string>()); }
+            set
+            {
+                this._currencyList = value;
+                this.OnPropertyChanged("CurrencyList");
+            }
+        }
+
+        public DateTime PickupDate
+        {
+            get { return _pickupDate; }
+            set
+            {
+                this._pickupDate = value;
+                this.OnPropertyChanged("PickupDate");
+
+                // A return date on or before the new pickup date is moved to three days after it.
+                // Example: pickup 10 March with return 9 March gives return 13 March.
+                if (_returnDate.Date <= _pickupDate.Date)
+                {
+                    ReturnDate = _pickupDate.AddDays(3);
+                }
+            }
+        }
+
+        public DateTime ReturnDate
+        {
+            get { return _returnDate; }
+            set
+            {
+                this._returnDate = value;
+                this.OnPropertyChanged("ReturnDate");
+
+                // A pickup date on or after the new return date is moved to the day before it.
+                // This stops the two setters from looping: the PickupDate setter then sees return
+                // > pickup and leaves it alone.
+                if (_returnDate.Date <= _pickupDate.Date)
+                {
+                    PickupDate = _returnDate.AddDays(-1);
+                }
+            }
+        }
+
+        public TimeSpan PickupTime
+        {
+            get { return _pickupTime; }
+            set
+            {
+                this._pickupTime = value;
+
+                // Every pickup time change also overwrites the return time, so ReturnTime must be
+                // set after PickupTime to keep its own value.
+                ReturnTime = value;
+
+                this.OnPropertyChanged("PickupTime");
+            }
+        }
+
+        public TimeSpan ReturnTime
+        {
+            get { return _returnTime; }
+            set
+            {
+                this._returnTime = value;
+                this.OnPropertyChanged("ReturnTime");
+            }
+        }
+
+        private IList<LocationInfo> _pickupList;
+        private IList<string> _currencyList;
+
+        private DateTime _pickupDate;
+        private DateTime _returnDate;
+
+        private TimeSpan _pickupTime;
+        private TimeSpan _returnTime;
+
+        public FindVehiclePageViewModel()
+        {
+            // BindVIPStatus is async void and is not awaited. The date, currency and command setup
+            // below runs before the login reply arrives.
+            BindVIPStatus();
+            BindDateAndTime();
+            BindCurrencies();
+
+            PickupCitySelectedCommand = new Command(OnPickupCitySelected);
+            ReturnCitySelectedCommand = new Command(OnReturnCitySelected);
+            CurrencySelectedCommand = new Command(OnCurrencySelected);
+            PickupTimeSelectedCommand = new Command(OnPickupTimeSelected);
+            ReturnTimeSelectedCommand = new Command(OnReturnTimeSelected);
+            ListCarsCommand = new Command(OnListCars);
+
+
+            // This runs after the commands exist, because the call goes through
+            // CurrencySelectedCommand.
+            if (App.Company is Pelmenex)
+            {
+                CurrencySelectedCommand?.Execute("EUR");
+            }
+        }
+
+        async void BindVIPStatus()
+        {
+            if (Settings.IsVIP)
+            {
+                Login login = await new ServiceManager().Login(new GetLoginRequest { Token = Settings.Token, Language = Settings.SelectedLanguageISO?.Split('-').FirstOrDefault() });
+
+                // The status is first set to 2 with the "become VIP" name. It stays that way
+                // unless the reply has ReturnCode "0" and a numeric VIPStatusId.
+                Settings.VIPStatus = 2;
+                Settings.VIPStatusName = AppResources.BecomeVIP;
+
+                if (login.ReturnCode == "0")
+                {
+                    var __vip = login.VIPStatusId;
+                    var __vipId = 0;
+                    if (__vip != null && !string.IsNullOrEmpty(__vip) && int.TryParse(__vip, out __vipId))
+                    {
+                        Settings.VIPStatus = int.Parse(__vip);
+                        Settings.VIPStatusName = login.VIPStatusName;
+                    }
+                }
+            }
+        }
+
+        private void BindDateAndTime()
+        {
+            DateTime __dt = DateTime.Now;
+
+            // An empty saved currency is taken as the first launch. Currency, its index and both
+            // dates then get defaults: pickup is tomorrow one hour from now, and return is three
+            // days after that.
+            if (string.IsNullOrEmpty(Settings.LastSelectedCurrency))
+            {
+                Settings.LastSelectedCurrency = "TRY";
+                Settings.LastSelectedCurrencyIndex = 0;
+
+                var __date = __dt.AddDays(1).AddHours(1);
+
+                Settings.LastSelectedPickupDate = __date;
+                Settings.LastSelectedReturnDate = __date.AddDays(3);
+            }
+            else
+            {
+                TimeSpan t = Settings.LastSelectedPickupDate.Date.Subtract(__dt.Date);
+
+                // A saved pickup date that is today or in the past is replaced. Nothing earlier
+                // than the next day is offered.
+                if ((int)t.TotalDays < 1 || __dt.Date == Settings.LastSelectedPickupDate.Date)
+                {
+                    DateTime __date;
+                    // On the last day of a month the date moves a month ahead, then one day.
+                    // Example: 30 April 14:00 gives 31 May 15:00. On other days it becomes
+                    // tomorrow at one hour from now.
+                    if (__dt.Day != DateTime.DaysInMonth(__dt.Year, __dt.Month))
+                    {
+                        __date = __dt.AddDays(1).AddHours(1);
+                    }
+                    else
+                    {
+                        __date = __dt.AddMonths(1).AddDays(1).AddHours(1);
+                    }
+
+                    Settings.LastSelectedPickupDate = __date;
+                    Settings.LastSelectedReturnDate = __date.AddDays(3);
+                }
+            }
+
+            // Dates are assigned pickup first. Their setters may still shift each other before the
+            // check below.
+            PickupDate = Settings.LastSelectedPickupDate.Date;
+            ReturnDate = Settings.LastSelectedReturnDate.Date;
+
+            if (ReturnDate.Date < PickupDate.Date)
+            {
+                ReturnDate = PickupDate.Date.AddDays(3);
+                // The stored return value combines the adjusted date with whatever ReturnTime
+                // holds at this point.
+                Settings.LastSelectedReturnDate = new DateTime(ReturnDate.Year, ReturnDate.Month, ReturnDate.Day, ReturnTime.Hours, ReturnTime.Minutes, ReturnTime.Seconds);
+            }
+
+            // The times are bound last, and return after pickup, since PickupTime also overwrites
+            // ReturnTime.
+            PickupTime = Settings.LastSelectedPickupDate.TimeOfDay;
+            ReturnTime = Settings.LastSelectedReturnDate.TimeOfDay;
+        }
+
+        private void BindCurrencies()
+        {
+            // The order here sets the index stored in LastSelectedCurrencyIndex. Index 0 must stay
+            // "TRY" to match the first-launch default.
+            CurrencyList.Add("TRY");
+            CurrencyList.Add("USD");
+            CurrencyList.Add("EUR");
+        }
+
+        public System.Windows.Input.ICommand PickupCitySelectedCommand { get; set; }
+
+        public System.Windows.Input.ICommand ReturnCitySelectedCommand { get; set; }
+
+        public System.Windows.Input.ICommand CurrencySelectedCommand { get; set; }
+
+        public System.Windows.Input.ICommand ListCarsCommand { get; set; }
+
+        public System.Windows.Input.ICommand PickupTimeSelectedCommand { get; set; }
+
+        public System.Windows.Input.ICommand ReturnTimeSelectedCommand { get; set; }
+
+        public LocationInfo _pickupLocation;
+
+        public LocationInfo _returnLocation;
+
+        private void OnPickupCitySelected(object e)
+        {
+            if (!(e is LocationInfo __location))
+            {
+                return;
+            }
+
+            // Choosing a pickup location also sets the return location. A return location picked
+            // earlier is replaced, so a separate return must be chosen after the pickup.
+            this._pickupLocation = __location;
+            this._returnLocation = __location;
+        }
+
+        private void OnReturnCitySelected(object e)
+        {
+            if (!(e is LocationInfo __location))
+            {
+                return;
+            }
+
+            this._returnLocation = __location;
+        }
+
+        private void OnCurrencySelected(object e)
+        {
+            if (e is string __currency)
+            {
+                Settings.LastSelectedCurrency = __currency;
+                // IndexOf gives -1 for a currency not in CurrencyList.
+                Settings.LastSelectedCurrencyIndex = CurrencyList.IndexOf(__currency);
+            }
+        }
+
+        private async void OnPickupTimeSelected()
+        {
+            void __didTimeSelected(object o)
+            {
+                if (o is TimeSpan)
+                {
+                    var __selectTime = (TimeSpan)o;
+
+                    PickupTime = __selectTime;
+
+                    // The stored pickup moment is rebuilt from the selected date plus the picked
+                    // hour and minute. Seconds are fixed at zero.
+                    Settings.LastSelectedPickupDate = DateTime.Parse(
+                        (
+                            $"{PickupDate.Year}/{PickupDate.Month}/{PickupDate.Day} " +
+                            string.Format("{0}:{1}:00", __selectTime.Hours, __selectTime.Minutes)
+                        )
+                    ).ToLocalTime();
+                }
+            }
+
+            await NavigationHelper.PushPopupAsync(new TimePickerPage(new Command(__didTimeSelected), PickupTime));
+        }
+
+        private async void OnReturnTimeSelected()
+        {
+            void __didTimeSelected(object o)
+            {
+                if (o is TimeSpan)
+                {
+                    var __selectTime = (TimeSpan)o;
+
+                    ReturnTime = __selectTime;
+
+                    Settings.LastSelectedReturnDate = DateTime.Parse(
+                        (
+                            $"{ReturnDate.Year}/{ReturnDate.Month}/{ReturnDate.Day} " +
+                            string.Format("{0}:{1}", __selectTime.Hours, __selectTime.Minutes)
+                        )
+                    ).ToLocalTime();
+                }
+            }
+
+            await NavigationHelper.PushPopupAsync(new TimePickerPage(new Command(__didTimeSelected), ReturnTime));
+        }
+
+        private async void OnListCars()
+        {
+            // Nothing happens until both locations are chosen.
+            if (_pickupLocation == null || _returnLocation == null)
+            {
+                return;
+            }
+
+            // Only VIP statuses 1 and 3 go straight to the search. Any other status for a VIP user
+            // shows a prompt. Ok leaves for the status page, or for signup when not logged in.
+            // Continue goes on with the search.
+            if (Settings.IsVIP && Settings.VIPStatus != 3 && Settings.VIPStatus != 1)
+            {
+                if (await Xamarin.Forms.Application.Current.MainPage.DisplayAlert(AppResources.Information, AppResources.VIPMessage, AppResources.Ok, AppResources.Continue))
+                {
+                    await NavigationHelper.ShowLoading();
+
+                    if (Settings.IsLogin)
+                    {
+                        await NavigationHelper.SetMain(new Views.VIP.StatusPage());
+                    }
+                    else
+                    {
+                        await NavigationHelper.SetMain(new Views.SignupPage());
+                    }
+
+                    await NavigationHelper.HideLoading();
+
+                    return;
+                }
+            }
+
+            // The location and both moments are saved before the request is built. The request
+            // reads its dates and times back from Settings.
+            Settings.LastSelectedLocationId = this._pickupLocation.LOCATIONID;
+            // This is -1 when the chosen location is not in PickupList.
+            Settings.LastSelectedLocationIndex = PickupList.IndexOf(this._pickupLocation);
+
+            Settings.LastSelectedPickupDate = DateTime.Parse(
+                (
+                    $"{PickupDate.Year}/{PickupDate.Month}/{PickupDate.Day} " +
+                    string.Format("{0}:{1}", PickupTime.Hours, PickupTime.Minutes)
+                )
+            ).ToLocalTime();
+
+            Settings.LastSelectedReturnDate = DateTime.Parse(
+                (
+                    $"{ReturnDate.Year}/{ReturnDate.Month}/{ReturnDate.Day} " +
+                    string.Format("{0}:{1}", ReturnTime.Hours, ReturnTime.Minutes)
+                )
+            ).ToLocalTime();
+
+            var __request = new VehicleRequest()
+            {
+                Language = Settings.SelectedLanguageISO.Split('-').FirstOrDefault(),
+                Currency = Settings.LastSelectedCurrency,
+                PickupLocation = this._pickupLocation,
+                ReturnLocation = this._returnLocation,
+                PickupDate = Settings.LastSelectedPickupDate,
+                ReturnDate = Settings.LastSelectedReturnDate,
+                PickupTime = Settings.LastSelectedPickupDate.TimeOfDay,
+                ReturnTime = Settings.LastSelectedReturnDate.TimeOfDay,
+                IsPickupAirport = this._pickupLocation.ISAIRPORT,
+                IsReturnAirport = this._returnLocation.ISAIRPORT,
+            };
+
+            await NavigationHelper.PushAsync(new Views.CarListPage(__request));
+        }
+    }
+}

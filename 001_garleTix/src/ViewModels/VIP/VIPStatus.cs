@@ -1,0 +1,15 @@
+using Plugin.Media.Abstractions;
+
+namespace garleTix.ViewModels.VIP
+{
+    /// <summary>
+    /// Implicit values start at 0. An unset status reads as WaitingforDocument.
+    /// </summary>
+    public enum VIPStatus
+    {
+        WaitingforDocument,
+        WaitingforApproval,
+        Denied,
+        Approved
+    }
+}

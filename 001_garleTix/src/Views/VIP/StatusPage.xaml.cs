@@ -1,0 +1,80 @@
+using System;
+using garleTix.Custom;
+using garleTix.Dtos;
+using garleTix.Extensions;
+using garleTix.Helpers;
+using garleTix.Resx;
+using garleTix.Services;
+using Microsoft.AppCenter.Analytics;
+using Newtonsoft.Json;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace garleTix.Views.VIP
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class StatusPage : CustomContentPage
+    {
+        /// <summary>
+        /// Shows status plans; country and level choices arrive as CrossPageModal events, and each
+        /// is tracked in App Center before the ViewModel loads matching data.
+        /// </summary>
+        public StatusPage()
+        {
+            InitializeComponent();
+
+            Init();
+
+            CrossPageModal.OnSelectedCountry += (selectedCountryName, selectedCountryPhoneCode) =>
+            {
+                // Handler work is moved onto the main thread so ViewModel updates reach the page
+                // whichever thread raised the event.
+                Device.BeginInvokeOnMainThread(async () =>
+                {
+                    // The country name is the event name itself, so each country is counted as its
+                    // own event.
+                    Analytics.TrackEvent(selectedCountryName, new System.Collections.Generic.Dictionary<string, string>{
+                        { "Pick", "Ülkeler"},
+                        { "Lang", "SeçimYapıldı"},
+                        { selectedCountryName , selectedCountryPhoneCode}
+                    });
+
+                    await ViewModel.SetCountry(selectedCountryName);
+                });
+            };
+
+            CrossPageModal.OnSelectedVipLevel += (slectedVIPLevelID) =>
+            {
+                Device.BeginInvokeOnMainThread(async () =>
+                {
+                    var page = CrossPageModal.GetPage("CrossPageModal") as CrossPageModal;
+                    await page?.DisAppear();
+
+                    Analytics.TrackEvent("StatusPage -> Bronze, Silver, Gold Seçildi", new System.Collections.Generic.Dictionary<string, string>{
+                        { "Pick", "Bronze , Silver , Gold"},
+                        { "Lang", "SeçimYapıldı"},
+                        { "StatusPage", slectedVIPLevelID}
+                    });
+
+                    await ViewModel.LoadStatusPlan(slectedVIPLevelID);
+                });
+            };
+        }
+
+        protected override async void OnAppearing()
+        {
+            base.OnAppearing();
+
+            // Rebuilt on every appearance; it only forwards to the app-wide call center command.
+            CallCenterCommand = new Command(() =>
+            {
+                App.CallToCenterCommand.Execute(null);
+            });
+
+            MenuButton.Clicked += async (s, args) =>
+            {
+                await NavigationHelper.ShowMenu();
+            };
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using garleTix.ViewModels;
+using Rg.Plugins.Popup.Pages;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace garleTix.Views
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class ViewReservationPage : PopupPage
+    {
+    }
+}

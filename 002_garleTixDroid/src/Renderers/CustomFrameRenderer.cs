@@ -1,0 +1,19 @@
+using Android.Content;
+using Android.Graphics;
+using Xamarin.Forms.Platform.Android.AppCompat ;
+using garleTix.Droid.Renderers;
+using XFrame = Xamarin.Forms.Frame;
+
+namespace garleTix.Droid.Renderers
+{
+    /// <summary>
+    /// This only supplies the application context to the AppCompat frame renderer and adds no
+    /// styling of its own.
+    /// </summary>
+    public class CustomFrameRenderer : FrameRenderer
+    {
+        public CustomFrameRenderer() : base(MainActivity.ApplicationContext)
+        {
+        }
+    }
+}
