@@ -6,7 +6,6 @@ using garleTix.Custom;
 using garleTix.Helpers;
 using garleTix.Provider;
 using garleTix.Provider.Company;
-using garleTix.Styles;
 using garleTix.Views;
 
 using Plugin.Messaging;
@@ -15,7 +14,6 @@ using System;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using garleTix.Models;
-using garleTix.Brarilin;
 using garleTix.Resx;
 
 using Xamarin.Forms;

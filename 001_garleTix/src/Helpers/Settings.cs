@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using garleTix.Models;
+using garleTix.Resx;
 using Newtonsoft.Json;
 using Plugin.Settings;
 using Plugin.Settings.Abstractions;
@@ -179,6 +181,174 @@ namespace garleTix.Helpers
 			set
 			{
 				AppSettings.AddOrUpdateValue<bool>(IsVIPSettingsKey, value);
+			}
+		}
+
+		private const string IsLoginSettingsKey = "islogin_key";
+		private static readonly bool IsLoginSettingsDefault = false;
+		public static bool IsLogin
+		{
+			get
+			{
+				return AppSettings.GetValueOrDefault<bool>(IsLoginSettingsKey, IsLoginSettingsDefault);
+			}
+			set
+			{
+				AppSettings.AddOrUpdateValue<bool>(IsLoginSettingsKey, value);
+			}
+		}
+
+		private const string IsLoginAtLeastSettingsKey = "isloginatleast_key";
+		private static readonly bool IsLoginAtLeastSettingsDefault = false;
+		public static bool IsLoginAtLeast
+		{
+			get
+			{
+				return AppSettings.GetValueOrDefault<bool>(IsLoginAtLeastSettingsKey, IsLoginAtLeastSettingsDefault);
+			}
+			set
+			{
+				AppSettings.AddOrUpdateValue<bool>(IsLoginAtLeastSettingsKey, value);
+			}
+		}
+
+		private const string SelectedLanguageISOSettingsKey = "selectedlanguageiso_key";
+		private static readonly string SelectedLanguageISOSettingsDefault = string.Empty;
+		public static string SelectedLanguageISO
+		{
+			get
+			{
+				return AppSettings.GetValueOrDefault<string>(SelectedLanguageISOSettingsKey, SelectedLanguageISOSettingsDefault);
+			}
+			set
+			{
+				AppSettings.AddOrUpdateValue<string>(SelectedLanguageISOSettingsKey, value);
+			}
+		}
+
+		private const string TokenSettingsKey = "token_key";
+		private static readonly string TokenSettingsDefault = string.Empty;
+		public static string Token
+		{
+			get
+			{
+				return AppSettings.GetValueOrDefault<string>(TokenSettingsKey, TokenSettingsDefault);
+			}
+			set
+			{
+				AppSettings.AddOrUpdateValue<string>(TokenSettingsKey, value);
+			}
+		}
+
+		private const string VIPStatusSettingsKey = "vipstatus_key";
+		private static readonly int VIPStatusSettingsDefault = 2;
+		public static int VIPStatus
+		{
+			get
+			{
+				return AppSettings.GetValueOrDefault<int>(VIPStatusSettingsKey, VIPStatusSettingsDefault);
+			}
+			set
+			{
+				AppSettings.AddOrUpdateValue<int>(VIPStatusSettingsKey, value);
+			}
+		}
+
+		private const string VIPStatusNameSettingsKey = "vipstatusname_key";
+		private static string VIPStatusNameSettingsDefault => AppResources.BecomeVIP;
+		public static string VIPStatusName
+		{
+			get
+			{
+				return AppSettings.GetValueOrDefault<string>(VIPStatusNameSettingsKey, VIPStatusNameSettingsDefault);
+			}
+			set
+			{
+				AppSettings.AddOrUpdateValue<string>(VIPStatusNameSettingsKey, value);
+			}
+		}
+
+		private const string LastSelectedCurrencySettingsKey = "lastselectedcurrency_key";
+		private static readonly string LastSelectedCurrencySettingsDefault = string.Empty;
+		public static string LastSelectedCurrency
+		{
+			get
+			{
+				return AppSettings.GetValueOrDefault<string>(LastSelectedCurrencySettingsKey, LastSelectedCurrencySettingsDefault);
+			}
+			set
+			{
+				AppSettings.AddOrUpdateValue<string>(LastSelectedCurrencySettingsKey, value);
+			}
+		}
+
+		private const string LastSelectedCurrencyIndexSettingsKey = "lastselectedcurrencyindex_key";
+		private static readonly int LastSelectedCurrencyIndexSettingsDefault = 0;
+		public static int LastSelectedCurrencyIndex
+		{
+			get
+			{
+				return AppSettings.GetValueOrDefault<int>(LastSelectedCurrencyIndexSettingsKey, LastSelectedCurrencyIndexSettingsDefault);
+			}
+			set
+			{
+				AppSettings.AddOrUpdateValue<int>(LastSelectedCurrencyIndexSettingsKey, value);
+			}
+		}
+
+		private const string LastSelectedLocationIdSettingsKey = "lastselectedlocationid_key";
+		private static readonly int LastSelectedLocationIdSettingsDefault = 0;
+		public static int LastSelectedLocationId
+		{
+			get
+			{
+				return AppSettings.GetValueOrDefault<int>(LastSelectedLocationIdSettingsKey, LastSelectedLocationIdSettingsDefault);
+			}
+			set
+			{
+				AppSettings.AddOrUpdateValue<int>(LastSelectedLocationIdSettingsKey, value);
+			}
+		}
+
+		private const string LastSelectedLocationIndexSettingsKey = "lastselectedlocationindex_key";
+		private static readonly int LastSelectedLocationIndexSettingsDefault = -1;
+		public static int LastSelectedLocationIndex
+		{
+			get
+			{
+				return AppSettings.GetValueOrDefault<int>(LastSelectedLocationIndexSettingsKey, LastSelectedLocationIndexSettingsDefault);
+			}
+			set
+			{
+				AppSettings.AddOrUpdateValue<int>(LastSelectedLocationIndexSettingsKey, value);
+			}
+		}
+
+		private const string LastSelectedPickupDateSettingsKey = "lastselectedpickupdate_key";
+		private static readonly DateTime LastSelectedPickupDateSettingsDefault = DateTime.MinValue;
+		public static DateTime LastSelectedPickupDate
+		{
+			get
+			{
+				return AppSettings.GetValueOrDefault<DateTime>(LastSelectedPickupDateSettingsKey, LastSelectedPickupDateSettingsDefault);
+			}
+			set
+			{
+				AppSettings.AddOrUpdateValue<DateTime>(LastSelectedPickupDateSettingsKey, value);
+			}
+		}
+
+		private const string LastSelectedReturnDateSettingsKey = "lastselectedreturndate_key";
+		private static readonly DateTime LastSelectedReturnDateSettingsDefault = DateTime.MinValue;
+		public static DateTime LastSelectedReturnDate
+		{
+			get
+			{
+				return AppSettings.GetValueOrDefault<DateTime>(LastSelectedReturnDateSettingsKey, LastSelectedReturnDateSettingsDefault);
+			}
+			set
+			{
+				AppSettings.AddOrUpdateValue<DateTime>(LastSelectedReturnDateSettingsKey, value);
 			}
 		}
 		#endregion

@@ -1,0 +1,9 @@
+using System.Threading.Tasks;
+
+namespace garleTix.Helpers
+{
+    public interface IIPAddressManager
+    {
+        Task<string> GetIPAddress();
+    }
+}

@@ -1,0 +1,10 @@
+using System.Globalization;
+
+namespace garleTix.Helpers
+{
+    public interface ILocalize
+    {
+        CultureInfo GetCurrentCultureInfo(string iso);
+        void SetLocale(CultureInfo ci);
+    }
+}
