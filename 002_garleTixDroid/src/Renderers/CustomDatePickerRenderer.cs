@@ -2,6 +2,7 @@ using Xamarin.Forms.Platform.Android;
 using Android.Graphics.Drawables;
 using garleTix.Custom;
 using garleTix.Droid.Renderers;
+[assembly: Xamarin.Forms.ExportRenderer(typeof(CustomDatePicker), typeof(CustomDatePickerRenderer))]
 
 namespace garleTix.Droid.Renderers
 {

@@ -4,6 +4,7 @@ using Xamarin.Forms.Platform.Android;
 using garleTix.Custom;
 using garleTix.Droid.Renderers;
 using Entry = Xamarin.Forms.Entry;
+[assembly: Xamarin.Forms.ExportRenderer(typeof(CustomEntry), typeof(CustomEntryRenderer))]
 
 namespace garleTix.Droid.Renderers
 {

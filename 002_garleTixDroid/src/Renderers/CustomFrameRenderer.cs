@@ -3,6 +3,7 @@ using Android.Graphics;
 using Xamarin.Forms.Platform.Android.AppCompat ;
 using garleTix.Droid.Renderers;
 using XFrame = Xamarin.Forms.Frame;
+[assembly: Xamarin.Forms.ExportRenderer(typeof(garleTix.Custom.CustomFrame), typeof(CustomFrameRenderer))]
 
 namespace garleTix.Droid.Renderers
 {

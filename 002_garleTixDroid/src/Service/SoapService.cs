@@ -6,6 +6,7 @@ using garleTix.Droid.com.alsanix.resws;
 using garleTix.Extensions;
 using garleTix.Models.Request;
 using garleTix.Provider;
+[assembly: Xamarin.Forms.Dependency(typeof(garleTix.Droid.Service.SoapService))]
 
 namespace garleTix.Droid.Service
 {
@@ -33,6 +34,7 @@ namespace garleTix.Droid.Service
         public SoapService()
         {
             _service = new global::garleTix.Droid.com.alsanix.resws.Service();
+            _service.Url = ConstVariables.ServiceUrl;
             _payment = new global::garleTix.Droid.com.alsanix.payment.Service();
         }
 

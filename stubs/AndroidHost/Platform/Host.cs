@@ -34,7 +34,7 @@ namespace Xamarin.Forms.Platform.Android
         static BlockingCollection<Action> _queue;
         static Thread _thread;
         static Page _top, _shown;
-        static bool _listening;
+        static bool _listening, _started;
 
         // The activity the app was loaded into.
         public static Context Context { get; internal set; }
@@ -223,17 +223,25 @@ namespace Xamarin.Forms.Platform.Android
             Console.WriteLine($"[{dialog.Kind}] {dialog.Title} | {dialog.Message} | {string.Join(" / ", dialog.Buttons)} -> {answer}");
         }
 
-        // LoadApplication: the app becomes current, its pages are shown, and it is started once the
-        // activity is created.
+        // LoadApplication: the app becomes current and its pages get their renderers; once the activity is
+        // created, the app starts and its page appears.
         internal static void Load(Application app, Context context)
         {
             Context = context;
+            _started = false;
+            _shown = null;
+            lock (Gate)
+                Popups.Clear();
             Application.SetCurrentApplication(app);
             app.PropertyChanged += (s, e) => { if (e.PropertyName == nameof(Application.MainPage)) Refresh(); };
             app.ModalPushed += (s, e) => Refresh();
             app.ModalPopped += (s, e) => Refresh();
             Refresh();
-            Post(app.SendStart);
+            Post(() => {
+                app.SendStart();
+                _started = true;
+                Refresh();
+            });
         }
 
         internal static void PopupChanged(Page page, bool shown)
@@ -257,22 +265,22 @@ namespace Xamarin.Forms.Platform.Android
             if (modal != null)
                 Show(modal, chain = new List<Page>());
             var shown = chain.LastOrDefault();
-            if (shown != _shown)
-            {
-                _shown?.SendDisappearing();
-                _shown = shown;
-                foreach (var page in chain)
-                    page.SendAppearing();
-            }
             Page top;
+            bool changed;
             lock (Gate)
             {
                 top = Popups.LastOrDefault() ?? shown;
-                if (top == _top)
-                    return;
+                changed = top != _top;
                 _top = top;
             }
-            TopPageChanged?.Invoke(null, top);
+            if (changed)
+                TopPageChanged?.Invoke(null, top);
+            if (shown == _shown || !_started)
+                return;
+            _shown?.SendDisappearing();
+            _shown = shown;
+            foreach (var page in chain)
+                page.SendAppearing();
         }
 
         static void Show(Page page, List<Page> chain)
