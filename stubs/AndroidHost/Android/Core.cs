@@ -26,7 +26,6 @@ namespace Android.OS
     public enum BuildVersionCodes
     {
         Lollipop = 21,
-        M = 23,
         P = 28,
     }
 
@@ -101,7 +100,6 @@ namespace Android.App
         public string Label { get; set; }
         public string Icon { get; set; }
         public string Theme { get; set; }
-        public bool MainLauncher { get; set; }
         public Content.PM.ConfigChanges ConfigurationChanges { get; set; }
     }
 
