@@ -43,7 +43,7 @@ namespace garleTix.ViewModels
         /// Read from Settings once, when the object is created. Both the confirmed status and IsVIP
         /// must hold. Later settings changes show only if the setter is called.
         /// </summary>
-        private bool _isConfirmedVIP = Settings.VIPStatus == (int)VIPStatus.Confirmed && Settings.IsVIP;
+        private bool _isConfirmedVIP = Settings.VIPStatus == (int)VIP.VIPStatus.Approved && Settings.IsVIP;
 
         public string VehicleName { get; set; }
         public List<VehicleImage> VehicleImages { get; set; }

@@ -6,7 +6,6 @@ using System.Runtime.CompilerServices;
 using System.Windows.Input;
 using Xamarin.Forms;
 using garleTix.Helpers;
-using static garleTix.Helpers.Constants;
 using garleTix.Models.Request;
 
 namespace garleTix.ViewModels

@@ -6,14 +6,11 @@ using Xamarin.Forms.Xaml;
 using System;
 using Plugin.CrossPlatformTintedImage.Abstractions;
 using garleTix.Helpers;
-using garleTix.Translations;
 using garleTix.Models;
-using garleTix.Services;
 
 
 namespace garleTix.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     
     public partial class CarListPage : global::garleTix.Custom.CustomContentPage
     {

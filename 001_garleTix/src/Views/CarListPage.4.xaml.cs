@@ -2,7 +2,6 @@ namespace garleTix.Views {
     
     
     [global::Xamarin.Forms.Xaml.XamlFilePathAttribute("Views\\CarListPage.xaml")]
-    [global::Xamarin.Forms.Xaml.XamlCompilationAttribute(global::Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
     public partial class CarListPage : global::garleTix.Custom.CustomContentPage {
         private sealed partial class l {
             /// <summary>

@@ -33,10 +33,7 @@ namespace garleTix.Views
             };
 
             // The menu handler is async void, so an exception from ShowMenu is not caught here.
-            tb.Clicked += async (sender, args) =>
-            {
-                await NavigationHelper.ShowMenu();
-            };
+            tb.Clicked += OnMenuButtonClicked;
 
             ToolbarItems.Add(tb);
 
@@ -50,6 +47,7 @@ namespace garleTix.Views
         {
             var myListView = sender as ListView;
             if (myListView == null) return;
+            _viewModel.ItemSelectedCommand.Execute(e.SelectedItem);
             // Clearing the selection raises this handler again with a null item; the reset itself
             // is harmless on that second pass.
             myListView.SelectedItem = null;

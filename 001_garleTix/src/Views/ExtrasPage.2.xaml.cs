@@ -12,7 +12,7 @@ namespace garleTix.Views
         /// <summary>
         /// The factory runs once per realized row, so each row builds its own grid and views.
         /// </summary>
-        private static DataTemplate CreateExtraItemTemplate()
+        private static DataTemplate CreateIncludingServiceItemTemplate()
         {
             return new DataTemplate(() =>
             {

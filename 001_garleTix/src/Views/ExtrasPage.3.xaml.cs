@@ -1,5 +1,4 @@
 using garleTix.Custom;
-using garleTix.DTOModels;
 using garleTix.Helpers;
 using garleTix.ViewModels;
 using Plugin.CrossPlatformTintedImage.Abstractions;
@@ -8,7 +7,6 @@ using Xamarin.Forms.Xaml;
 
 namespace garleTix.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ExtrasPage : CustomContentPage
     {
         /// <summary>

@@ -16,6 +16,7 @@ namespace garleTix.Views
 		public ExtrasPage(CarListBinding carBinding, VehicleRequest vehicleRequest)
 		{
 			InitializeComponent();
+			IncludingServicesStack.ItemTemplate = CreateIncludingServiceItemTemplate();
 
 			BindingContext = new ExtrasPageViewModel(carBinding, vehicleRequest);
             var menuIcon = new FileImageSource{ File= "Menu.png" };

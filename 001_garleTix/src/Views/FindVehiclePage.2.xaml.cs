@@ -23,11 +23,6 @@ namespace garleTix.Views
         private CustomLabel ReturnTimePicker;
         private CustomPicker CurrencyPicker;
 
-        public FindVehiclePage()
-        {
-            InitializeComponent();
-        }
-
         /// <summary>
         /// This replaces the XAML-generated method. It must run before any helper that reads
         /// ViewModel or FindVehicleContentPage.
@@ -383,56 +378,9 @@ namespace garleTix.Views
             return (string)((IMarkupExtension)new TranslateExtension { Text = key }).ProvideValue(null);
         }
 
-        private void PickupCityPicker_OnTapped(object sender, EventArgs e)
-        {
-            PickupCityPicker.Focus();
-        }
-
-        private void ReturnCityPicker_OnTapped(object sender, EventArgs e)
-        {
-            ReturnCityPicker.Focus();
-        }
-
         private void CurrencyPicker_OnTapped(object sender, EventArgs e)
         {
             CurrencyPicker.Focus();
-        }
-
-        /// <summary>
-        /// The picker's SelectedItem is copied into the view model by hand instead of through a
-        /// binding. A missing selection, or an item that is not a LOCATION, becomes null through
-        /// "as".
-        /// </summary>
-        private void PickupCityPicker_OnSelectedIndexChanged(object sender, EventArgs e)
-        {
-            var pickerSelectedItem = PickupCityPicker.SelectedItem as LOCATION;
-
-            ViewModel.SelectedPickupCity = pickerSelectedItem;
-        }
-
-        private void ReturnCityPicker_OnSelectedIndexChanged(object sender, EventArgs e)
-        {
-            var pickerSelectedItem = ReturnCityPicker.SelectedItem as LOCATION;
-
-            ViewModel.SelectedReturnCity = pickerSelectedItem;
-        }
-
-        private void CurrencyPicker_OnSelectedIndexChanged(object sender, EventArgs e)
-        {
-            // The "as string" cast yields null when nothing is selected, and CurrencyName is set
-            // to null in that case.
-            var pickerSelectedItem = CurrencyPicker.SelectedItem as string;
-
-            ViewModel.CurrencyName = pickerSelectedItem;
-        }
-
-        private void PickupDatePicker_OnTapped(object sender, EventArgs e)
-        {
-            PickupDatePicker.Focus();
-        }
-        private void ReturnDatePicker_OnTapped(object sender, EventArgs e)
-        {
-            ReturnDatePicker.Focus();
         }
     }
 }

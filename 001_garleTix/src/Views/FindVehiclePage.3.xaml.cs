@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace garleTix.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class FindVehiclePage : CustomContentPage
     {
         void SelectCurrency(object o)

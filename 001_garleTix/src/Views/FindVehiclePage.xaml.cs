@@ -59,15 +59,7 @@ namespace garleTix.Views
 
             NavigationPage.SetBackButtonTitle(this, string.Empty);
 
-            UpdateCurrency = new Command(o =>
-            {
-                if (o is string curr)
-                {
-                    // A currency missing from the list gives -1, which clears the picker's
-                    // selection.
-                    CurrencyPicker.SelectedIndex = ViewModel.CurrencyList.IndexOf(curr);
-                }
-            });
+            UpdateCurrency = new Command(SelectCurrency);
         }
 
         async void BindLocations()

@@ -11,7 +11,6 @@ using Xamarin.Forms.Xaml;
 
 namespace garleTix.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PersonalInformationAndPaymentPage : CustomContentPage
     {
         #region Fields

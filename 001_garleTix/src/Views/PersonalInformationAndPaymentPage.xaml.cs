@@ -26,11 +26,7 @@ namespace garleTix.Views
             // Static so code outside this page can select a payment type by index; each new page
             // instance replaces it. Indexes that are not an int or are past the last radio button
             // are ignored.
-            RadioButton_SelectedIndexChanged = new Command(t =>
-            {
-                if (t is int index && index < PaymentTypeRadioButtonGroup.rads.Count)
-                        PaymentTypeRadioButtonGroup.rads[index].Checked = true;
-                });
+            RadioButton_SelectedIndexChanged = new Command(OnSelectionChangedCommand);
 
             _viewModel = new PersonalInformationAndPaymentPageViewModel(carBinding, vehicleRequest, includingServicesList, extrasList, insurancesList, extraTotalPrice);
 			BindingContext = _viewModel;
@@ -49,22 +45,8 @@ namespace garleTix.Views
             CreditCardMonthPicker.SelectedIndex = 11;
 			CreditCardYearPicker.SelectedIndex = 0;
 
-            BindCountries();
+            LoadCountryAreaCodes();
 		}
-
-        /// <summary>
-        /// Async void, so the constructor returns before the countries arrive; the picker stays
-        /// empty when none are returned.
-        /// </summary>
-        async void BindCountries()
-        {
-            var countries = await GlobalSettings.GetCountries();
-            if (countries != null && countries.Count > 0)
-            {
-                CountryAreaCodePicker.ItemsSource = countries.Select(t => t.Code + " | " + t.NameLocale).ToList();
-                CountryAreaCodePicker.SelectedIndex = 0;
-            }
-        }
 
         string MinimizeCountryName(string country)
         {

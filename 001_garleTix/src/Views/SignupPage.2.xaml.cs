@@ -12,7 +12,6 @@ using garleTix.Resx;
 
 namespace garleTix.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class SignupPage : CustomContentPage
     {
         async void FillCountryList()

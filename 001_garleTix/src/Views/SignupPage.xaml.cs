@@ -1,10 +1,7 @@
 using Acr.UserDialogs;
-using garleTix.Behaviors;
-using garleTix.Enums;
 using garleTix.Extensions;
 using garleTix.Helpers;
 using garleTix.Models;
-using garleTix.Services.Interfaces;
 using garleTix.ViewModels;
 using System;
 using System.Linq;
@@ -32,26 +29,7 @@ namespace garleTix.Views
 
             SetToolbarItem();
 
-            BindCountries();
-        }
-
-        /// <summary>
-        /// This is async void, so the constructor returns before the countries arrive and cannot
-        /// observe failures. A failed response leaves the picker unbound.
-        /// </summary>
-        async void BindCountries()
-        {
-            var response = await _apiService.GetCountriesAsync();
-
-            if (response.IsSuccess)
-            {
-                var countries = (CountriesResponse)response.Result;
-
-                CountryAreaCodePicker.BindingContext = countries;
-                // Replaces the picker's context with its items run through MinimizeCountryName, so
-                // the list shows shortened names.
-                CountryAreaCodePicker.BindingContext = CountryAreaCodePicker.Items.Select(x => MinimizeCountryName(x)).ToList();
-            }
+            FillCountryList();
         }
 
         void SetToolbarItem()

@@ -7,7 +7,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 namespace garleTix.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ViewReservationPage : Rg.Plugins.Popup.Pages.PopupPage
     {
         /// <summary>
@@ -63,14 +62,14 @@ namespace garleTix.Views
             header.Children.Add(titleLabel);
 
             var sections = new StackLayout { Spacing = 20 };
-            sections.Children.Add(CreateSection("PersonalInformations", "PersonalInformationsList", true, new DataTemplate(CreatePersonalInformationsItem)));
-            sections.Children.Add(CreateSection("BillInformations", "BillInformationsList", true, new DataTemplate(CreateBillInformationsItem)));
-            sections.Children.Add(CreateSection("ReservationSummary", "ReservationSummaryList", true, new DataTemplate(CreateReservationSummaryItem)));
-            sections.Children.Add(CreateSection(null, "ReservationSummaryContinueList", true, new DataTemplate(CreateReservationSummaryContinueItem)));
-            sections.Children.Add(CreateSection("IncludingServices", "IncludingServicesList", false, new DataTemplate(CreateIncludingServicesItem)));
-            sections.Children.Add(CreateSection("ExtrasInsurances", "ExtrasInsurancesList", false, new DataTemplate(CreateExtrasInsurancesItem)));
-            sections.Children.Add(CreateSection("PriceInformations", "PriceInformationsList", true, new DataTemplate(CreatePriceInformationsItem)));
-            sections.Children.Add(CreateSection("ReservationStatus", "ReservationStatusList", true, new DataTemplate(CreateReservationStatusItem)));
+            sections.Children.Add(CreateSection("PersonalInformations", "PersonalInformationsList", true, CreateFieldTemplate()));
+            sections.Children.Add(CreateSection("BillInformations", "BillInformationsList", true, CreateFieldTemplate()));
+            sections.Children.Add(CreateSection("ReservationSummary", "ReservationSummaryList", true, CreateFieldTemplate()));
+            sections.Children.Add(CreateSection(null, "ReservationSummaryContinueList", true, CreateFieldTemplate()));
+            sections.Children.Add(CreateSection("IncludingServices", "IncludingServicesList", false, CreateFieldTemplate()));
+            sections.Children.Add(CreateSection("ExtrasInsurances", "ExtrasInsurancesList", false, CreateFieldTemplate()));
+            sections.Children.Add(CreateSection("PriceInformations", "PriceInformationsList", true, CreateFieldTemplate()));
+            sections.Children.Add(CreateSection("ReservationStatus", "ReservationStatusList", true, CreateFieldTemplate()));
             sections.Children.Add(new ContentView
             {
                 HeightRequest = 30,

@@ -5,7 +5,6 @@ using garleTix.Custom;
 
 namespace garleTix.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     [XamlFilePath("Views\\ViewReservationPage.xaml")]
     public partial class ViewReservationPage : PopupPage
     {
@@ -17,6 +16,10 @@ namespace garleTix.Views
         }
 
         public PopupPage UnHideablePopupPage { get => ViewReservationContentPage; }
+
+        private PopupPage ViewReservationContentPage => this;
+
+        private void OnCloseButtonTapped() => (BindingContext as ViewModels.ViewReservationPageViewModel)?.CancelCommand?.Execute(null);
 
         /// <summary>
         /// Page resources take precedence; a key found in neither dictionary makes the application

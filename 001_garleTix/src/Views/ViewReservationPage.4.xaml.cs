@@ -87,7 +87,7 @@ namespace garleTix.Views
 			}
 		}
 
-		private sealed partial class az
+		private sealed partial class ay
 		{
 			internal object[] parentValues;
 			internal global::garleTix.Views.ViewReservationPage root;

@@ -5,7 +5,6 @@ using Xamarin.Forms.Xaml;
 
 namespace garleTix.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ViewReservationPage : PopupPage
     {
     }

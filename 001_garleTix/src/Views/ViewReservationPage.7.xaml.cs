@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 
 using garleTix.Custom;
 using garleTix.Extensions;
-using garleTix.Classes.Enums;
 
 
 namespace garleTix.Views

@@ -1,6 +1,4 @@
 using garleTix.Custom;
-using garleTix.ServiceReferences.AuthenticationService;
-using garleTix.ServiceReferences.LookUpService;
 using garleTix.ViewModels;
 using Microsoft.AppCenter.Analytics;
 using Rg.Plugins.Popup.Extensions;
@@ -13,14 +11,8 @@ using Timer = System.Timers.Timer;
 
 namespace garleTix.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ViewReservationPage : PopupPage
     {
-        public ViewReservationPage()
-        {
-            InitializeComponent();
-        }
-
         private DataTemplate CreateFieldItemTemplate()
         {
             return new DataTemplate(() =>

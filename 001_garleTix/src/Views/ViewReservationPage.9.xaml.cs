@@ -55,15 +55,5 @@ namespace garleTix.Views {
 			row.Children.Add(grid);
 			return row;
 		}
-
-		/// <summary>
-		/// Page resources win over application resources; a key found in neither throws from the
-		/// application dictionary indexer.
-		/// </summary>
-		private object FindResource(string key) {
-			if (Resources != null && Resources.TryGetValue(key, out var value))
-				return value;
-			return Application.Current.Resources[key];
-		}
 	}
 }

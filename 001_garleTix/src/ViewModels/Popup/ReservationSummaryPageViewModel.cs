@@ -46,7 +46,8 @@ namespace garleTix.ViewModels.Popup
 
 
         public double OneWayFee { get => _oneWayFee; set { _oneWayFee = value; OnPropertyChanged(nameof(OneWayFee)); } }
-        public bool OneWayFeeVisible { get; set; }
+        private bool _oneWayFeeVisible;
+        public bool OneWayFeeVisible { get => _oneWayFeeVisible; set { _oneWayFeeVisible = value; OnPropertyChanged(nameof(OneWayFeeVisible)); } }
         public int RentalDay { get => _rentalDay; set { _rentalDay = value; OnPropertyChanged(nameof(RentalDay)); } }
         public IList<RentalCondition> IncludingServicesList { get => _includingServicesList ?? (_includingServicesList = new ObservableCollection<RentalCondition>()); set { _includingServicesList = value; OnPropertyChanged(nameof(IncludingServicesList)); } }
         public IList<ExtrasBinding> ExtrasList { get => _extrasList ?? (_extrasList = new ObservableCollection<ExtrasBinding>()); set { _extrasList = value; OnPropertyChanged(nameof(ExtrasList)); } }

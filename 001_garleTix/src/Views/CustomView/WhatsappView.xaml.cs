@@ -14,7 +14,7 @@ namespace garleTix.Views.CustomView
             InitializeComponent();
             // Calling this rebuilds the view from the XAML; since the field is static, only the
             // most recently constructed view is rebuilt.
-            RenderAgain = new Command(InitializeComponent);
+            RenderAgain = new Command(() => { ClearValue(Xamarin.Forms.Internals.NameScope.NameScopeProperty); InitializeComponent(); });
 
             if (string.IsNullOrEmpty(App.Company?.Information?.DefaultVendorWhatsappTelephone))
             {

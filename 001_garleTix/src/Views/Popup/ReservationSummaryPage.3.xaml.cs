@@ -5,7 +5,6 @@ using garleTix.Custom;
 
 namespace garleTix.Views.Popup
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class ReservationSummaryPage : Rg.Plugins.Popup.Pages.PopupPage
 	{
 		private sealed partial class bp

@@ -1,10 +1,8 @@
 using System;
 using garleTix.Custom;
-using garleTix.Dtos;
 using garleTix.Extensions;
 using garleTix.Helpers;
 using garleTix.Resx;
-using garleTix.Services;
 using Microsoft.AppCenter.Analytics;
 using Newtonsoft.Json;
 using Xamarin.Forms;
