@@ -589,7 +589,7 @@ namespace garleTix.ViewModels
                         Param7 = request.CustomerTelephone
                     })).ThreeDsHtmlKey;
 
-                    string uri = $"https://payment.carrental.example/pay/3Dsecure.aspx?APIKEY={App.Company.ApiKey}&APIPASSWORD={encryption.Encrypt(App.Company.ApiPassword)}&VENDORID={encryption.Encrypt(App.Company.Information.DefaultVendorId)}&CONTENT={secureKey}&TYPE={encryption.Encrypt("t1")}";
+                    string uri = $"{System.Environment.GetEnvironmentVariable("GARLETIX_3DSECURE_URL") ?? "https://payment.carrental.example/pay/3Dsecure.aspx"}?APIKEY={App.Company.ApiKey}&APIPASSWORD={encryption.Encrypt(App.Company.ApiPassword)}&VENDORID={encryption.Encrypt(App.Company.Information.DefaultVendorId)}&CONTENT={secureKey}&TYPE={encryption.Encrypt("t1")}";
 
                     await NavigationHelper.PushModalAsync(new WebPage(new Command(OnUrlChanged), uri));
                     await NavigationHelper.HideLoading();

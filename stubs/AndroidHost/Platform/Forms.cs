@@ -71,6 +71,21 @@ namespace Xamarin.Forms
             protected override void DisableTimer() => Interlocked.Increment(ref _run);
         }
 
+        // The app's private files (Xamarin.Forms keeps its image cache there), in a folder under the temp folder.
+        sealed class AppStore : IIsolatedStorageFile
+        {
+            static readonly string Root = Path.Combine(Path.GetTempPath(), "garleTix-store");
+
+            static string Full(string path) => Path.Combine(Root, path);
+
+            public Task CreateDirectoryAsync(string path) => Task.FromResult(Directory.CreateDirectory(Full(path)));
+            public Task<bool> GetDirectoryExistsAsync(string path) => Task.FromResult(Directory.Exists(Full(path)));
+            public Task<bool> GetFileExistsAsync(string path) => Task.FromResult(File.Exists(Full(path)));
+            public Task<DateTimeOffset> GetLastWriteTimeAsync(string path) => Task.FromResult(new DateTimeOffset(File.GetLastWriteTimeUtc(Full(path))));
+            public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access) => OpenFileAsync(path, mode, access, FileShare.Read);
+            public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access, FileShare share) => Task.FromResult<Stream>(new FileStream(Full(path), mode, access, share));
+        }
+
         sealed class AndroidPlatformServices : IPlatformServices
         {
             public bool IsInvokeRequired => !Host.IsMainThread;
@@ -85,7 +100,7 @@ namespace Xamarin.Forms
             public void QuitApplication() => Host.Stop();
             public Color GetNamedColor(string name) => Color.Default;
             public SizeRequest GetNativeSize(VisualElement view, double widthConstraint, double heightConstraint) => new SizeRequest();
-            public IIsolatedStorageFile GetUserStoreForApplication() => throw new NotSupportedException("No application store on this host.");
+            public IIsolatedStorageFile GetUserStoreForApplication() => new AppStore();
             public double GetNamedSize(NamedSize size, Type targetElementType, bool useOldSizes) => NamedSize(size);
 
             // Android's text sizes in sp.
