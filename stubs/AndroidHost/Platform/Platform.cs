@@ -73,6 +73,8 @@ namespace Xamarin.Forms.Platform.Android
 
         static void Attach(VisualElement element, Context context)
         {
+            element.FocusChangeRequested -= MoveFocus;
+            element.FocusChangeRequested += MoveFocus;
             if (GetRenderer(element) != null)
                 return;
             var renderer = Create(element, context);
@@ -80,6 +82,20 @@ namespace Xamarin.Forms.Platform.Android
                 return;
             element.SetValue(RendererProperty, renderer);
             renderer.SetElement(element);
+        }
+
+        static VisualElement _focused;
+
+        // The platform moves the focus: one shown element holds it at a time.
+        static void MoveFocus(object sender, VisualElement.FocusRequestArgs e)
+        {
+            var element = (VisualElement)sender;
+            if (e.Focus && _focused != element)
+                _focused?.SetValue(VisualElement.IsFocusedPropertyKey, false);
+            if (e.Focus || _focused == element)
+                _focused = e.Focus ? element : null;
+            element.SetValue(VisualElement.IsFocusedPropertyKey, e.Focus);
+            e.Result = true;
         }
 
         static IVisualElementRenderer Create(VisualElement element, Context context)

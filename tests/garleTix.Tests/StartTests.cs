@@ -1,0 +1,24 @@
+using System.Linq;
+using garleTix.Droid;
+using garleTix.Models;
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
+using Xunit;
+
+namespace garleTix.Tests
+{
+    public class StartTests
+    {
+        [Fact]
+        public void StartShowsTheSearchPageWithTheServicePlacesAndTheEditionsSettings()
+        {
+            var page = Phone.Start();
+
+            var places = Phone.Run(() => Phone.Field<Picker>(page, "PickupCityPicker").ItemsSource.Cast<LocationInfo>().Select(l => l.LOCATIONNAME).ToList());
+            Assert.Equal(new[] { "Istanbul Airport", "Sabiha Gökçen Airport", "Istanbul Şişli Office", "Antalya Airport", "Antalya City Office", "Izmir Adnan Menderes Airport" }, places);
+            Phone.WaitFor(() => App.Company?.Information?.AgentTelephone == "+90 212 555 01 00", "the company settings");
+            Assert.Equal("12", App.Company.Information.DefaultVendorId);
+            Assert.Equal(Resource.Style.BrarilinTheme, Host.Context.ThemeId);
+        }
+    }
+}
