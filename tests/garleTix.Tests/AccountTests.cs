@@ -212,6 +212,8 @@ namespace garleTix.Tests
             var picker = Phone.Field<Picker>(page, "CountryAreaCodePicker");
             Assert.True(Phone.Run(() => ((View)picker.Parent.Parent).IsVisible));
             Fill(page, SignupEntries, "Vic", "Ip", "5551234567", "12345678901", NewEmail(), "secret1", "secret1");
+            Phone.WaitFor(() => picker.SelectedIndex >= 0, "the area codes");
+            Assert.Equal("(Deutschlan..) +49", Phone.Run(() => picker.SelectedItem));
             Phone.Pick(picker, Phone.Run(() => picker.Items.IndexOf("(United Kin..) +44")));
             Assert.Equal(AppResources.RequiredMessage, ClickAndWaitForAlert(Phone.Button(page, AppResources.Signup)).Message);
 
