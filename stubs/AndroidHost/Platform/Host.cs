@@ -235,7 +235,7 @@ namespace Xamarin.Forms.Platform.Android
             Application.SetCurrentApplication(app);
             app.PropertyChanged += (s, e) => { if (e.PropertyName == nameof(Application.MainPage)) Refresh(); };
             app.ModalPushed += (s, e) => Refresh();
-            app.ModalPopped += (s, e) => Refresh();
+            app.ModalPopped += (s, e) => { Platform.GetRenderer(e.Modal)?.Dispose(); Platform.SetRenderer(e.Modal, null); };
             Refresh();
             Post(() => {
                 app.SendStart();

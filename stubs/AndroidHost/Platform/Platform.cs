@@ -40,8 +40,8 @@ namespace Xamarin.Forms.Platform.Android
 
         public static IVisualElementRenderer GetRenderer(VisualElement element) => (IVisualElementRenderer)element.GetValue(RendererProperty);
 
-        // Called from outside the host by the popup stand-in: a page given a renderer is shown over the
-        // others; given null, it is gone.
+        // Called by the popup stand-in, and by the host for a popped modal page: a page given a renderer is
+        // shown over the others; given null, it is gone.
         public static void SetRenderer(VisualElement element, IVisualElementRenderer renderer)
         {
             element.SetValue(RendererProperty, renderer);

@@ -62,7 +62,7 @@ namespace Xamarin.Forms.Platform.Android
                     web.SendNavigating(navigating);
                     var result = WebNavigationResult.Cancel;
                     string next = null;
-                    if (!navigating.Cancel)
+                    if (!navigating.Cancel && !cancel.IsCancellationRequested)
                     {
                         try
                         {
