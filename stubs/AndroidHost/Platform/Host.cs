@@ -190,7 +190,7 @@ namespace Xamarin.Forms.Platform.Android
             MessagingCenter.Subscribe<Page, AlertArguments>(Gate, Page.AlertSignalName, (page, args) => {
                 var answer = Answer("alert", args.Title, args.Message, new[] { args.Accept, args.Cancel });
                 var accepted = answer is bool b ? b : answer is string s && s == args.Accept;
-                Log(answer != null ? (accepted ? args.Accept : args.Cancel) : args.Cancel);
+                Log(accepted && args.Accept != null ? args.Accept : args.Cancel);
                 Post(() => args.SetResult(accepted));
             });
             MessagingCenter.Subscribe<Page, ActionSheetArguments>(Gate, Page.ActionSheetSignalName, (page, args) => {
