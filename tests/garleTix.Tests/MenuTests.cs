@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Globalization;
 using System.Linq;
 using System.Threading;
+using garleTix.Custom;
 using garleTix.Helpers;
 using garleTix.Models;
 using garleTix.Models.Request;
@@ -9,6 +12,7 @@ using garleTix.Provider;
 using garleTix.Resx;
 using garleTix.ViewModels;
 using garleTix.Views;
+using garleTix.Views.CustomView;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Xunit;
@@ -164,6 +168,129 @@ namespace garleTix.Tests
             Phone.Top<SearchReservationPage>();
         }
 
+        [Fact]
+        public void LanguageListsTheSettingsLanguagesAndRebuildsTheAppInTheChosenOne()
+        {
+            var first = Phone.Start();
+            Phone.WaitFor(() => App.Company?.Information?.Languages.Count == 3, "the company settings");
+            Phone.Run(() => App.Company.Information.Languages.RemoveAll(l => l.LanguageId == 1));
+            string[] offered = { AppResources.English, AppResources.German, AppResources.Cancel };
+            int shown = Host.Dialogs.Count;
+            using (KeepCulture())
+            {
+                Phone.Answer(AppResources.German);
+                Phone.Menu(AppResources.SelectLanguage);
+
+                var page = Phone.Top<FindVehiclePage>(p => p != first);
+                Assert.Equal(offered, Phone.Dialog(shown).Buttons);
+                Assert.Equal("de-DE", Settings.SelectedLanguageISO);
+                Assert.Equal("de-DE", AppResources.Culture.Name);
+                Assert.Equal("Fahrzeuge anzeigen", Phone.Run(() => Phone.All<Button>(page).Single(b => b.Command != null).Text));
+                Phone.WaitFor(() => Phone.Field<Picker>(page, "PickupCityPicker").ItemsSource?.Count > 0, "the places");
+                Assert.Contains("Startseite", MenuTitles());
+            }
+        }
+
+        [Fact]
+        public void CurrencyIsStoredAndUpdatesTheSearchPageAndTheCarListPrices()
+        {
+            var search = Phone.Start();
+            var cars = ListCars(search);
+            double inLira = Phone.Run(() => cars.List[0].TotalPrice);
+
+            Phone.Answer(AppResources.EuroWithSymbol);
+            Phone.Menu(AppResources.SelectCurrency);
+
+            Phone.WaitFor(() => cars.List.Count > 0 && cars.List[0].TotalPrice != inLira, "the prices in euro");
+            Assert.Equal("EUR", Settings.LastSelectedCurrency);
+            Assert.Equal("EUR", Phone.Run(() => Phone.Field<Picker>(search, "CurrencyPicker").SelectedItem));
+            Assert.Equal(inLira / 37.5, Phone.Run(() => cars.List[0].TotalPrice), 1);
+        }
+
+        [Fact]
+        public void CurrencyIsRefusedOnTheBookingPage()
+        {
+            var cars = ListCars(Phone.Start());
+            var list = Phone.Run(() => Phone.All<ListView>(Host.TopPage).First());
+            Phone.Run(() => list.SelectedItem = cars.List[0]);
+            var extras = Phone.Top<ExtrasPage>();
+            var next = ((ExtrasPageViewModel)extras.BindingContext).NextCommand;
+            Phone.Tap(Phone.Run(() => Phone.All<View>(extras).First(v => v.GestureRecognizers.OfType<TapGestureRecognizer>().Any(t => t.Command == next))));
+            Phone.Top<PersonalInformationAndPaymentPage>();
+            int shown = Host.Dialogs.Count;
+
+            Phone.Answer(AppResources.EuroWithSymbol);
+            Phone.Menu(AppResources.SelectCurrency);
+
+            var dialog = Phone.Dialog(shown);
+            Assert.Equal(new[] { AppResources.Error, AppResources.DoesNotChangeCurrencyMessage }, new[] { dialog.Title, dialog.Message });
+            Assert.Equal("TRY", Settings.LastSelectedCurrency);
+            Phone.Top<PersonalInformationAndPaymentPage>();
+        }
+
+        [Fact]
+        public void CallShowsTheAgentTelephoneDialsOnlyWhenConfirmedAndDoesNothingWithoutOne()
+        {
+            var call = ContactFrame(c => c.CallCommand);
+            int shown = Host.Dialogs.Count;
+            var output = Console.Out;
+            var printed = new StringWriter();
+            Console.SetOut(TextWriter.Synchronized(printed));
+            try
+            {
+                Phone.Answer(false);
+                Phone.Tap(call);
+                var dialog = Phone.Dialog(shown);
+                Phone.WaitFor(() => !App.CallToCenterIsExecuted, "the call to end");
+                Phone.Answer(true);
+                Phone.Tap(call);
+                Phone.Dialog(shown + 1);
+                Phone.WaitFor(() => !App.CallToCenterIsExecuted, "the call to end");
+                Phone.Run(() => App.Company.Information.AgentTelephone = "");
+                Phone.Tap(call);
+
+                Assert.Equal(AppResources.VehicleSupportLineTitle, dialog.Title);
+                Assert.StartsWith("+90 212 555 01 00\n", dialog.Message);
+                Assert.Equal(new[] { AppResources.Call, AppResources.Cancel }, dialog.Buttons);
+                Assert.Equal(shown + 2, Host.Dialogs.Count);
+                Assert.Equal(1, printed.ToString().Split('\n').Count(l => l.Trim() == "phone dialer: call +90 212 555 01 00"));
+            }
+            finally
+            {
+                Console.SetOut(output);
+            }
+        }
+
+        [Fact]
+        public void WhatsappButtonOpensTheVendorsNumberAndIsHiddenWithoutOne()
+        {
+            var search = Phone.Start();
+            var whatsapp = Phone.Run(() => Phone.All<WhatsappView>(search).Single());
+            Phone.WaitFor(() => whatsapp.Content != null, "the WhatsApp button");
+
+            Phone.Click(Phone.Run(() => Phone.All<FloatingActionButton>(whatsapp).Single()));
+
+            Assert.Equal("https://api.whatsapp.com/send?phone=905320000000", Host.OpenedUris.Last().ToString());
+            Phone.Run(() => App.Company.Information.DefaultVendorWhatsappTelephone = null);
+            Phone.Menu(AppResources.SearchReservation);
+            var page = Phone.Top<SearchReservationPage>();
+            Assert.Null(Phone.Run(() => Phone.All<WhatsappView>(page).Single().Content));
+        }
+
+        /// <summary>The contact page shows these links in VIP editions only; this edition hides them, so their bound taps are run.</summary>
+        [Fact]
+        public void ContactPageLinksOpenTheWebsiteAndWhatsapp()
+        {
+            var website = ContactFrame(c => c.GoWebsiteCommand);
+            var whatsapp = Phone.Run(() => Phone.All<CustomFrame>(Host.TopPage).Single(f => f.GestureRecognizers.OfType<TapGestureRecognizer>().Any(t => t.Command == ((ContactPageViewModel)Host.TopPage.BindingContext).SendWhatsappMessageCommand)));
+
+            Phone.Tap(website);
+            Phone.Tap(whatsapp);
+
+            Assert.Equal(new[] { "https://www.brand16.example/", "https://api.whatsapp.com/send?phone=905320000000" }, Host.OpenedUris.Skip(Host.OpenedUris.Count - 2).Select(u => u.ToString()));
+            Assert.Equal("https://www.brand16.example/", Phone.Run(() => Phone.All<Label>(website).Single().Text));
+        }
+
         // Shared steps
 
         /// <summary>Signs a member up through the app's ServiceManager (the account job's path) and logs in on the login page.</summary>
@@ -215,6 +342,46 @@ namespace garleTix.Tests
             var vm = (ViewReservationPageViewModel)view.BindingContext;
             return vm.PersonalInformationsList.Concat(vm.ReservationSummaryList).Concat(vm.ReservationSummaryContinueList).ToList();
         });
+
+        /// <summary>Picks the first place, runs "List cars" and waits for the car list's first cars.</summary>
+        static CarListPageViewModel ListCars(FindVehiclePage search)
+        {
+            Phone.Pick(Phone.Field<Picker>(search, "PickupCityPicker"), 0);
+            Phone.Click(Phone.Button(search, AppResources.ListTheCars));
+            return (CarListPageViewModel)Phone.Top<CarListPage>(p => ((CarListPageViewModel)p.BindingContext).List.Count > 0).BindingContext;
+        }
+
+        /// <summary>Starts the app, opens the contact page from the menu and returns its frame whose tap runs the command.</summary>
+        static CustomFrame ContactFrame(Func<ContactPageViewModel, System.Windows.Input.ICommand> command)
+        {
+            Phone.Start();
+            Phone.WaitFor(() => App.Company?.Information != null, "the company settings");
+            Phone.Menu(AppResources.Contact);
+            var page = Phone.Top<ContactPage>();
+            var wanted = command((ContactPageViewModel)page.BindingContext);
+            return Phone.Run(() => Phone.All<CustomFrame>(page).First(f => f.GestureRecognizers.OfType<TapGestureRecognizer>().Any(t => t.Command == wanted)));
+        }
+
+        /// <summary>Puts the cultures back after a test that switches the app's language.</summary>
+        static IDisposable KeepCulture()
+        {
+            var kept = Phone.Run(() => new[] { AppResources.Culture, CultureInfo.CurrentCulture, CultureInfo.CurrentUICulture, CultureInfo.DefaultThreadCurrentCulture, CultureInfo.DefaultThreadCurrentUICulture });
+            return new Restore(() => Phone.Run(() =>
+            {
+                AppResources.Culture = kept[0];
+                CultureInfo.CurrentCulture = kept[1];
+                CultureInfo.CurrentUICulture = kept[2];
+                CultureInfo.DefaultThreadCurrentCulture = kept[3];
+                CultureInfo.DefaultThreadCurrentUICulture = kept[4];
+            }));
+        }
+
+        sealed class Restore : IDisposable
+        {
+            readonly Action _undo;
+            public Restore(Action undo) { _undo = undo; }
+            public void Dispose() => _undo();
+        }
 
         /// <summary>Opens the side menu, reads its entries and closes it by tapping beside it.</summary>
         static string[] MenuTitles()
