@@ -35,7 +35,7 @@ namespace garleTix.Tests
             Phone.Top<FindVehiclePage>();
             Assert.True(Settings.IsLogin && Settings.IsLoginAtLeast);
             Assert.NotEmpty(Settings.Token);
-            Assert.Equal(new[] { AppResources.MyReservations, AppResources.MyProfile, AppResources.Logout }, MenuTitles().Intersect(new[] { AppResources.MyReservations, AppResources.MyProfile, AppResources.Logout, Account }));
+            Assert.Equal(new[] { AppResources.MyReservations, AppResources.MyProfile, AppResources.Logout }, Phone.MenuTitles().Intersect(new[] { AppResources.MyReservations, AppResources.MyProfile, AppResources.Logout, Account }));
             var stored = Member();
             Assert.Equal(new[] { "Ann", "Lee", "5551234567", email }, new[] { stored.Name, stored.Surname, stored.Telephone, stored.Email });
         }
@@ -79,7 +79,7 @@ namespace garleTix.Tests
             Assert.NotEqual(firstToken, Settings.Token);
             Assert.Equal(email, Member().Email);
             Assert.Equal(new object[] { 2, "Not a VIP member" }, new object[] { Settings.VIPStatus, Settings.VIPStatusName });
-            var titles = MenuTitles();
+            var titles = Phone.MenuTitles();
             Assert.Contains(AppResources.MyProfile, titles);
             Assert.DoesNotContain(Account, titles);
         }
@@ -183,7 +183,7 @@ namespace garleTix.Tests
             Phone.Top<FindVehiclePage>(p => p != before);
             Assert.False(Settings.IsLogin);
             Assert.Empty(Settings.Token);
-            Assert.Contains(Account, MenuTitles());
+            Assert.Contains(Account, Phone.MenuTitles());
         }
 
         [Fact]
@@ -196,7 +196,7 @@ namespace garleTix.Tests
             Assert.False(Settings.IsLogin);
             Assert.Empty(Settings.Token);
             Assert.Equal(new object[] { 2, AppResources.BecomeVIP }, new object[] { Settings.VIPStatus, Settings.VIPStatusName });
-            var titles = MenuTitles();
+            var titles = Phone.MenuTitles();
             Assert.Contains(Account, titles);
             Assert.Contains(AppResources.ForgotPassword, titles);
             Assert.DoesNotContain(AppResources.MyProfile, titles);
@@ -258,7 +258,7 @@ namespace garleTix.Tests
         public void VipMenuOffersWhyVipAndTheStatusBannerLeadsToSignup()
         {
             Phone.Start();
-            Assert.DoesNotContain(AppResources.WhyVIP, MenuTitles());
+            Assert.DoesNotContain(AppResources.WhyVIP, Phone.MenuTitles());
             Phone.Run(() => Settings.IsVIP = true);
             Phone.Menu(AppResources.WhyVIP);
             var page = Phone.Top<WhyVIPPage>();
@@ -382,16 +382,6 @@ namespace garleTix.Tests
             return Phone.Dialog(after);
         }
 
-        // Opens the side menu from the page's Menu item, reads its entries and closes it by tapping beside it.
-        static string[] MenuTitles()
-        {
-            Phone.Run(() => ((IMenuItemController)Host.TopPage.ToolbarItems.First(t => t.Text == AppResources.Menu)).Activate());
-            var menu = Phone.Top<HomePageMaster>();
-            var titles = Phone.Run(() => Phone.All<ListView>(menu).First().ItemsSource.Cast<HomeMasterBinding>().Select(m => m.Title).ToArray());
-            Phone.Tap(Phone.Run(() => Phone.All<ContentView>(menu).First(v => v.GestureRecognizers.Count > 0)));
-            Phone.WaitFor(() => !(Host.TopPage is HomePageMaster), "the menu closed");
-            return titles;
-        }
 
         // The member as the service answers GET_LOGIN for the stored token.
         static Login Member() => Task.Run(() => new ServiceManager().Login(new GetLoginRequest { Token = Settings.Token, Language = "en" })).Result;

@@ -28,7 +28,7 @@ namespace garleTix.Tests
         public void MenuOpensEveryEntrysPageLoggedOut()
         {
             var first = Phone.Start();
-            Assert.Equal(new[] { AppResources.Home, AppResources.SelectLanguage, AppResources.SelectCurrency, LoginSignup, AppResources.SearchReservation, AppResources.Contact }, MenuTitles());
+            Assert.Equal(new[] { AppResources.Home, AppResources.SelectLanguage, AppResources.SelectCurrency, LoginSignup, AppResources.SearchReservation, AppResources.Contact }, Phone.MenuTitles());
 
             Phone.Menu(AppResources.SearchReservation);
             Phone.Top<SearchReservationPage>();
@@ -56,7 +56,7 @@ namespace garleTix.Tests
         {
             Phone.Start();
             LogIn();
-            Assert.Equal(new[] { AppResources.Home, AppResources.SelectLanguage, AppResources.SelectCurrency, AppResources.MyReservations, AppResources.MyProfile, AppResources.SearchReservation, AppResources.Contact, AppResources.Logout }, MenuTitles());
+            Assert.Equal(new[] { AppResources.Home, AppResources.SelectLanguage, AppResources.SelectCurrency, AppResources.MyReservations, AppResources.MyProfile, AppResources.SearchReservation, AppResources.Contact, AppResources.Logout }, Phone.MenuTitles());
 
             Phone.Menu(AppResources.MyReservations);
             Phone.Top<MyReservationsPage>();
@@ -72,7 +72,7 @@ namespace garleTix.Tests
             Phone.Top<FindVehiclePage>(p => !Settings.IsLogin);
             Assert.Equal("", Settings.Token);
 
-            Assert.Equal(new[] { AppResources.Home, AppResources.SelectLanguage, AppResources.SelectCurrency, LoginSignup, AppResources.ForgotPassword, AppResources.SearchReservation, AppResources.Contact }, MenuTitles());
+            Assert.Equal(new[] { AppResources.Home, AppResources.SelectLanguage, AppResources.SelectCurrency, LoginSignup, AppResources.ForgotPassword, AppResources.SearchReservation, AppResources.Contact }, Phone.MenuTitles());
             Phone.Menu(AppResources.ForgotPassword);
             Phone.Top<ForgotPasswordPage>();
         }
@@ -187,7 +187,7 @@ namespace garleTix.Tests
                 Assert.Equal("de-DE", AppResources.Culture.Name);
                 Assert.Equal("Fahrzeuge anzeigen", Phone.Run(() => Phone.All<Button>(page).Single(b => b.Command != null).Text));
                 Phone.WaitFor(() => Phone.Field<Picker>(page, "PickupCityPicker").ItemsSource?.Count > 0, "the places");
-                Assert.Contains("Startseite", MenuTitles());
+                Assert.Contains("Startseite", Phone.MenuTitles());
             }
         }
 
@@ -383,15 +383,5 @@ namespace garleTix.Tests
             public void Dispose() => _undo();
         }
 
-        /// <summary>Opens the side menu, reads its entries and closes it by tapping beside it.</summary>
-        static string[] MenuTitles()
-        {
-            Phone.Run(() => ((IMenuItemController)Host.TopPage.ToolbarItems.First(t => t.Text == AppResources.Menu)).Activate());
-            var menu = Phone.Top<HomePageMaster>();
-            var titles = Phone.Run(() => Phone.All<ListView>(menu).First().ItemsSource.Cast<HomeMasterBinding>().Select(m => m.Title).ToArray());
-            Phone.Tap(Phone.Run(() => Phone.All<ContentView>(menu).First(v => v.GestureRecognizers.Count > 0)));
-            Phone.WaitFor(() => !(Host.TopPage is HomePageMaster), "the menu to close");
-            return titles;
-        }
     }
 }

@@ -115,12 +115,25 @@ namespace garleTix.Tests
         public static void TapRow(ListView list, Func<object, bool> item) => Run(() =>
             list.NotifyRowTapped(list.ItemsSource.Cast<object>().ToList().FindIndex(i => item(i)), null));
 
-        /// <summary>Opens the side menu from the page's Menu toolbar item and taps the entry with that title.</summary>
-        public static void Menu(string title)
+        /// <summary>Opens the side menu from the page's Menu toolbar item.</summary>
+        public static HomePageMaster OpenMenu()
         {
             Run(() => ((IMenuItemController)Host.TopPage.ToolbarItems.First(t => t.Text == Resx.AppResources.Menu)).Activate());
-            var menu = Top<HomePageMaster>();
-            TapRow(All<ListView>(menu).First(), item => ((ViewModels.HomeMasterBinding)item).Title == title);
+            return Top<HomePageMaster>();
+        }
+
+        /// <summary>Opens the side menu and taps the entry with that title.</summary>
+        public static void Menu(string title) =>
+            TapRow(All<ListView>(OpenMenu()).First(), item => ((ViewModels.HomeMasterBinding)item).Title == title);
+
+        /// <summary>Opens the side menu, reads its entries and closes it by tapping beside it.</summary>
+        public static string[] MenuTitles()
+        {
+            var menu = OpenMenu();
+            var titles = Run(() => All<ListView>(menu).First().ItemsSource.Cast<ViewModels.HomeMasterBinding>().Select(m => m.Title).ToArray());
+            Tap(Run(() => All<ContentView>(menu).First(v => v.GestureRecognizers.Count > 0)));
+            WaitFor(() => !(Host.TopPage is HomePageMaster), "the menu to close");
+            return titles;
         }
 
         /// <summary>Queues the answers the next alerts and action sheets get.</summary>
