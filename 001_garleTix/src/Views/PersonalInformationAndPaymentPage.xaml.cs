@@ -45,8 +45,17 @@ namespace garleTix.Views
             CreditCardMonthPicker.SelectedIndex = 11;
 			CreditCardYearPicker.SelectedIndex = 0;
 
-            LoadCountryAreaCodes();
+            BindCountries();
 		}
+
+        /// <summary>
+        /// Async void, so the constructor returns before the countries arrive; the picker stays
+        /// empty when none are returned.
+        /// </summary>
+        void BindCountries()
+        {
+            LoadCountryAreaCodes();
+        }
 
         string MinimizeCountryName(string country)
         {

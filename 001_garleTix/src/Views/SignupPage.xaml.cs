@@ -29,6 +29,15 @@ namespace garleTix.Views
 
             SetToolbarItem();
 
+            BindCountries();
+        }
+
+        /// <summary>
+        /// This is async void, so the constructor returns before the countries arrive and cannot
+        /// observe failures. A failed response leaves the picker unbound.
+        /// </summary>
+        void BindCountries()
+        {
             FillCountryList();
         }
 
