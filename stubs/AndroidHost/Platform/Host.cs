@@ -92,22 +92,6 @@ namespace Xamarin.Forms.Platform.Android
             error?.Throw();
         }
 
-        // Runs the work on the UI thread; the task ends when the work's task ends.
-        public static Task RunAsync(Func<Task> work)
-        {
-            var result = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
-            Run(() => {
-                Task task;
-                try { task = work(); }
-                catch (Exception e) { result.SetException(e); return; }
-                task.ContinueWith(t => {
-                    if (t.IsFaulted) result.SetException(t.Exception.InnerExceptions);
-                    else if (t.IsCanceled) result.SetCanceled();
-                    else result.SetResult(true);
-                }, TaskScheduler.Default);
-            });
-            return result.Task;
-        }
 
         // Ends the timers and the UI thread once the work already queued is done.
         public static void Stop()
