@@ -53,6 +53,8 @@ namespace garleTix.Tests
             Assert.Equal(new[] { "Fiat Egea or similar", "Renault Clio or similar", "Dacia Duster 4x4 or similar", "Ford Tourneo Custom or similar" }, cars.Select(c => c.VehicleName));
             // 5 days (4 days 8.5 hours) at 28 EUR = 30.24 USD a day, plus the one-way fee of 40 EUR = 43.20 USD
             Assert.Equal((30.24, 194.4, 43.2), (cars[0].DailyPrice, cars[0].TotalPrice, cars[0].OneWayFee));
+            var view = Phone.Field<ListView>(list, "CarsListView");
+            Assert.True(Shows(((ViewCell)Cell(view, 0)).View, $"{R.OneWayFee}: {43.2:F} USD"));
 
             var again = Phone.Start(keepSettings: true);
             var remembered = Vm<FindVehiclePageViewModel>(again);
@@ -305,7 +307,7 @@ namespace garleTix.Tests
         }
 
         /// <summary>Taps the extra or insurance and waits for the total it should give.</summary>
-        static void Select(ExtrasPage page, string name, double total)
+        internal static void Select(ExtrasPage page, string name, double total)
         {
             var vm = Vm<ExtrasPageViewModel>(page);
             Phone.Tap(Phone.Run(() => Phone.All<RepeatableWrapLayout>(page).Where(w => w.ItemsSource == vm.ExtrasList || w.ItemsSource == vm.InsurancesList)
@@ -313,7 +315,7 @@ namespace garleTix.Tests
             Phone.WaitFor(() => vm.TotalPrice == total, "the total " + total);
         }
 
-        static PersonalInformationAndPaymentPage Next(ExtrasPage page)
+        internal static PersonalInformationAndPaymentPage Next(ExtrasPage page)
         {
             TapFor(page, Vm<ExtrasPageViewModel>(page).NextCommand);
             return Phone.Top<PersonalInformationAndPaymentPage>();

@@ -208,6 +208,25 @@ namespace garleTix.Tests
         }
 
         [Fact]
+        public void CurrencyChangedOnTheExtrasPageRebindsItsTotalAndExtrasForTheBooking()
+        {
+            ListCars(Phone.Start());
+            Phone.TapRow(Phone.Run(() => Phone.All<ListView>(Host.TopPage).First()), c => ((CarListBinding)c).VehicleId == 101);
+            var extras = Phone.Top<ExtrasPage>(p => ((ExtrasPageViewModel)p.BindingContext).ExtrasList.Count > 0);
+            var vm = (ExtrasPageViewModel)extras.BindingContext;
+            BookingTests.Select(extras, "Navigation device", 3600);
+
+            Phone.Answer(AppResources.EuroWithSymbol);
+            Phone.Menu(AppResources.SelectCurrency);
+
+            // 3 days at 28 EUR, the navigation device 4 EUR a day
+            Phone.WaitFor(() => Phone.Run(() => vm.ExtrasList.Any(e => e.ExtraName == "Navigation device" && e.Price == 4)), "the extras in euro");
+            Assert.Equal(84, vm.TotalPrice);
+            BookingTests.Select(extras, "Navigation device", 96);
+            Assert.Equal(96, ((PersonalInformationAndPaymentPageViewModel)BookingTests.Next(extras).BindingContext).TotalPrice);
+        }
+
+        [Fact]
         public void CurrencyIsRefusedOnTheBookingPage()
         {
             var cars = ListCars(Phone.Start());

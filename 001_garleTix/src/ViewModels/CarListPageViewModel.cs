@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Input;
 using garleTix.Helpers;
 using garleTix.Models;
@@ -32,6 +33,7 @@ namespace garleTix.ViewModels
         private readonly Dictionary<FilterBinding, Func<CarListBinding, string>> _filterFields = new Dictionary<FilterBinding, Func<CarListBinding, string>>();
         private List<CarListBinding> _cars;
         private List<CarListBinding> _filteredCars;
+        private CarListBinding _selectedCar;
         private bool _isRefresh;
 
         public CarListPageViewModel(VehicleRequest vehicleRequest)
@@ -50,7 +52,7 @@ namespace garleTix.ViewModels
         public ICommand ItemSelectedCommand { get; set; }
         public ICommand ImageTappedCommand { get; set; }
 
-        public async void BringData()
+        public async Task BringData()
         {
             if (_cars == null)
             {
@@ -144,18 +146,22 @@ namespace garleTix.ViewModels
             BringData();
         }
 
-        private void OnBindAgain()
+        private async void OnBindAgain()
         {
             _vehicleRequest.Currency = Settings.LastSelectedCurrency;
             _cars = null;
             List.Clear();
-            BringData();
+            await BringData();
+            // The extras page of the car being booked is rebound with that car's new prices.
+            CarListBinding car = _cars?.FirstOrDefault(c => c.VehicleId == _selectedCar?.VehicleId && c.VendorId == _selectedCar.VendorId);
+            if (car != null)
+                ExtrasPageViewModel.BindAgain?.Execute(car);
         }
 
         private async void OnItemSelected(object item)
         {
             if (item is CarListBinding car)
-                await NavigationHelper.PushAsync(new ExtrasPage(car, _vehicleRequest));
+                await NavigationHelper.PushAsync(new ExtrasPage(_selectedCar = car, _vehicleRequest));
         }
 
         private async void OnImageTapped(object item)

@@ -94,6 +94,7 @@ namespace garleTix.ViewModels
             // Resets the total to the car price. A positive credit card payment type uses the
             // pay-now price.
             TotalPrice = _carBinding.CrediCardPaymentType > 0 ? _carBinding.TotalPricePayNow : _carBinding.TotalPrice;
+            extraTotalPrice = 0;
 
             await NavigationHelper.ShowLoading(750);
 

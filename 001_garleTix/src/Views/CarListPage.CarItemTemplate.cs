@@ -53,10 +53,13 @@ namespace garleTix.Views
                 totalBase.SetBinding(VisualElement.IsVisibleProperty, "IsStrikeThroughTotalPrice");
                 var payNow = Price("TotalPricePayNow", Translate("PayNowByCreditCard") + ": {0}");
                 payNow.SetBinding(VisualElement.IsVisibleProperty, "HasPayNow");
+                var oneWayFee = Price("OneWayFee", Translate("OneWayFee") + ": {0}");
+                oneWayFee.SetBinding(VisualElement.IsVisibleProperty, "OneWayFeeVisible");
 
                 var prices = new StackLayout { Spacing = 2 };
                 prices.Children.Add(dailyBase);
                 prices.Children.Add(Price("DailyPrice", "{0} / " + Translate("PerDay")));
+                prices.Children.Add(oneWayFee);
                 prices.Children.Add(totalBase);
                 prices.Children.Add(Price("TotalPrice", Translate("TotalPrice") + ": {0}"));
                 prices.Children.Add(payNow);
