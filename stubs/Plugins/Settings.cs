@@ -62,7 +62,7 @@ namespace Plugin.Settings
                     root.Elements("value").Where(e => (string)e.Attribute("key") == key).Remove();
                     if (value != null)
                     {
-                        var text = value is DateTime date ? date.ToString("o", CultureInfo.InvariantCulture) : Convert.ToString(value, CultureInfo.InvariantCulture);
+                        var text = value is DateTime date ? date.ToUniversalTime().ToString("o", CultureInfo.InvariantCulture) : Convert.ToString(value, CultureInfo.InvariantCulture);
                         root.Add(new XElement("value", new XAttribute("key", key), text));
                     }
                     Directory.CreateDirectory(Path.GetDirectoryName(FilePath));
