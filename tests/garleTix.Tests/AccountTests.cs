@@ -221,7 +221,7 @@ namespace garleTix.Tests
             Phone.Click(Phone.Button(page, AppResources.Signup));
             Phone.Top<FindVehiclePage>();
             Phone.WaitFor(() => Settings.IsLogin, "the login");
-            Assert.Equal(new object[] { 1, "Waiting for approval" }, new object[] { Settings.VIPStatus, Settings.VIPStatusName });
+            Assert.Equal(new object[] { 1, "Waiting for approval" }, Phone.Run(() => new object[] { Settings.VIPStatus, Settings.VIPStatusName }));
             Assert.Equal("+445551234567", Member().Telephone);
         }
 
