@@ -248,6 +248,7 @@ namespace garleTix.Tests
 
             Phone.Tap(status);
             list = Phone.Run(() => Phone.All<ListView>(Phone.Top<CrossPageModal>()).Single());
+            Phone.WaitFor(() => list.ItemsSource.Cast<Login>().Any(), "the status plan");
             Assert.Equal(new[] { "Waiting for approval" }, Phone.Run(() => list.ItemsSource.Cast<Login>().Select(p => p.VIPStatusName).ToArray()));
             Phone.TapRow(list, p => ((Login)p).VIPStatusId == "1");
             Phone.Top<StatusPage>();
