@@ -300,7 +300,7 @@ namespace garleTix.Tests
             return Phone.Top<CarListPage>(p => Vm<CarListPageViewModel>(p).List.Count > 0);
         }
 
-        static ExtrasPage Choose(CarListPage list, int vehicleId)
+        internal static ExtrasPage Choose(CarListPage list, int vehicleId)
         {
             Phone.TapRow(Phone.Field<ListView>(list, "CarsListView"), c => ((CarListBinding)c).VehicleId == vehicleId);
             return Phone.Top<ExtrasPage>(p => Vm<ExtrasPageViewModel>(p).ExtrasList.Count > 0);

@@ -211,8 +211,7 @@ namespace garleTix.Tests
         public void CurrencyChangedOnTheExtrasPageRebindsItsTotalAndExtrasForTheBooking()
         {
             ListCars(Phone.Start());
-            Phone.TapRow(Phone.Run(() => Phone.All<ListView>(Host.TopPage).First()), c => ((CarListBinding)c).VehicleId == 101);
-            var extras = Phone.Top<ExtrasPage>(p => ((ExtrasPageViewModel)p.BindingContext).ExtrasList.Count > 0);
+            var extras = BookingTests.Choose(Phone.Top<CarListPage>(), 101);
             var vm = (ExtrasPageViewModel)extras.BindingContext;
             BookingTests.Select(extras, "Navigation device", 3600);
 
