@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Net.NetworkInformation;
 using System.Threading.Tasks;
 using garleTix.Droid.com.alsanix.payment;
@@ -113,8 +114,8 @@ namespace garleTix.Droid.Service
                             , vR.Currency.NullSafeToString()
                             , vR.PickupLocation.LOCATIONID
                             , vR.ReturnLocation.LOCATIONID
-                            , vR.PickupDate.ToString("dd/MM/yyyy")
-                            , vR.ReturnDate.ToString("dd/MM/yyyy")
+                            , vR.PickupDate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture)
+                            , vR.ReturnDate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture)
                             , vR.PickupTime.ToString("g")
                             , vR.ReturnTime.ToString("g")
                             , vR.Token.NullSafeToString()
@@ -153,8 +154,8 @@ namespace garleTix.Droid.Service
                             , eR.Currency.NullSafeToString()
                             , eR.PickupLocationId
                             , eR.ReturnLocationId
-                            , eR.PickupDate.ToString("dd/MM/yyyy").NullSafeToString()
-                            , eR.ReturnDate.ToString("dd/MM/yyyy").NullSafeToString()
+                            , eR.PickupDate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture).NullSafeToString()
+                            , eR.ReturnDate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture).NullSafeToString()
                             , eR.PickupTime.ToString("g").NullSafeToString()
                             , eR.ReturnTime.ToString("g").NullSafeToString()
                             , eR.VendorId
@@ -198,8 +199,8 @@ namespace garleTix.Droid.Service
                         , rPR.Currency.NullSafeToString()
                         , rPR.PickupLocationId.NullSafeToString()
                         , rPR.ReturnLocationId.NullSafeToString()
-                        , rPR.PickupDate.ToString("dd/MM/yyyy").NullSafeToString()
-                        , rPR.ReturnDate.ToString("dd/MM/yyyy").NullSafeToString()
+                        , rPR.PickupDate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture).NullSafeToString()
+                        , rPR.ReturnDate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture).NullSafeToString()
                         , rPR.PickupTime.ToString(@"hh\:mm").NullSafeToString()
                         , rPR.ReturnTime.ToString(@"hh\:mm").NullSafeToString()
                         , rPR.VendorId.NullSafeToString()
@@ -610,7 +611,7 @@ namespace garleTix.Droid.Service
                 await Task.Run(() =>
                 {
                     result = _service.GET_SUMMARY(_apiKey, _apiPassword, sR.Language.NullSafeToString(), sR.Currency.NullSafeToString(), sR.PickupLocationId, sR.ReturnLocationId
-                        , sR.PickupDate.ToString("dd/MM/yyyy"), sR.ReturnDate.ToString("dd/MM/yyyy"), sR.PickupTime.ToString("g"), sR.ReturnTime.ToString("g"), sR.VendorId, sR.VehicleId, sR.ExtraIdList.NullSafeToString()
+                        , sR.PickupDate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), sR.ReturnDate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), sR.PickupTime.ToString("g"), sR.ReturnTime.ToString("g"), sR.VendorId, sR.VehicleId, sR.ExtraIdList.NullSafeToString()
                         , sR.Token.NullSafeToString(), sR.Param1.NullSafeToString(), sR.Param2.NullSafeToString(), sR.Param3.NullSafeToString(), sR.Param4.NullSafeToString(), sR.Param5.NullSafeToString(), sR.Param6.NullSafeToString()
                         );
                 });
