@@ -136,9 +136,8 @@ namespace ReservationService
         object GetLocations(Args a) =>
             new { ReturnCode = "0", Message = "", Locations = _data.Places.Select(p => new { LOCATIONID = p.Id, LOCATIONNAME = p.Name, ISAIRPORT = p.Airport }) };
 
-        // Countries are answered in the order of their names.
         object GetCountries(Args a) =>
-            new { ReturnCode = "0", Message = "", CountryInfo = _data.Countries.OrderBy(c => c.Name).Select(c => new { CountryName = c.Name, CountryPhoneCode = c.PhoneCode }) };
+            new { ReturnCode = "0", Message = "", CountryInfo = _data.Countries.Select(c => new { CountryName = c.Name, CountryPhoneCode = c.PhoneCode }) };
 
         object GetVehicles(Args a)
         {

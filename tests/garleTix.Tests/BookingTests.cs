@@ -162,6 +162,10 @@ namespace garleTix.Tests
             Assert.Equal(4203, vm.TotalPrice);
             Phone.Type(coupon, "WELCOME10");
             Phone.Top<PersonalInformationAndPaymentPage>(p => vm.TotalPrice == 3782.7);
+            Phone.Type(coupon, "");
+            Assert.Equal(4203, vm.TotalPrice);
+            Phone.Type(coupon, "WELCOME10");
+            Phone.Top<PersonalInformationAndPaymentPage>(p => vm.TotalPrice == 3782.7);
             PayBy(pay, 0);
             Assert.Equal(3928.5, vm.TotalPrice);
             Phone.Type(coupon, "");
@@ -226,8 +230,16 @@ namespace garleTix.Tests
         public void CardPaymentWithAndWithout3DSecureEndsInThePaymentErrorAlertNotInABooking()
         {
             var pay = Booking(Phone.Start(), 0, 102, babySeats: 0);
+            var vm = Vm<PersonalInformationAndPaymentPageViewModel>(pay);
             FillDriver(pay);
-            TapFor(pay, Vm<PersonalInformationAndPaymentPageViewModel>(pay).RentalContractCheckedCommand);
+            TapFor(pay, vm.RentalContractCheckedCommand);
+            var card = Phone.Field<Entry>(pay, "CreditCardNumberEntry");
+            Phone.Type(card, "4543 6000 0000 0001");
+            Assert.Equal("4543600000000001", Phone.Run(() => card.Text));
+            // a company customer needs the company's title, also when the card is complete
+            Phone.Run(() => Phone.All<BindableRadioGroup>(pay).Single(g => g.Command == vm.SegmentSelectedCommand).rads.First(r => r.Key == 1).IsChecked = true);
+            Assert.Equal((R.Error, R.RequiredMessage), Pay(pay, "4543600000000001", 12));
+            Phone.Type(Phone.Field<Entry>(pay, "CompanyNameEntry"), "Lovelace Ltd");
             Assert.Equal((R.Error, ReservationService.Payment.Declined), Pay(pay, "4543600000000001", 12));
 
             // the 3-D Secure page sends the browser to the code's fixed callback address, which the closed web page must not load
@@ -244,6 +256,18 @@ namespace garleTix.Tests
                 Host.TopPageChanged -= shown;
             }
             Assert.Same(pay, Phone.Top<PersonalInformationAndPaymentPage>());
+        }
+
+        [Fact]
+        public void VipBookingChoosesTurkeysAreaCodeFirst()
+        {
+            var search = Phone.Start();
+            Phone.Run(() => Helpers.Settings.IsVIP = true);
+            // the VIP prompt: continue with the search
+            Phone.Answer(false);
+            var picker = Phone.Field<Picker>(Next(Choose(ListCars(search, 0), 101)), "CountryAreaCodePicker");
+            Phone.WaitFor(() => picker.SelectedIndex >= 0, "the area codes");
+            Assert.Equal("(Türkiye) +90", Phone.Run(() => picker.SelectedItem));
         }
 
         /// <summary>Types the card, waits for its bank's payment settings, taps Make reservation and returns the alert that ends it.</summary>

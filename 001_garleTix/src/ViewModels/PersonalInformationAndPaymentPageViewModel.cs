@@ -448,7 +448,7 @@ namespace garleTix.ViewModels
                 if (agencyInfo == null)
                 {
                     await NavigationHelper.ShowLoading();
-                    agencyInfo = await _manager.GetAgencies(Settings.SelectedLanguageISO.Split('-').FirstOrDefault(), _carBinding.VendorId.ToString());
+                    agencyInfo = await _manager.GetAgencies(Settings.SelectedLanguageISO?.Split('-').FirstOrDefault(), _carBinding.VendorId.ToString());
                     await NavigationHelper.HideLoading();
                 }
 
@@ -515,7 +515,7 @@ namespace garleTix.ViewModels
 
             if (HasCreditCard)
             {
-                if (paymentSettings == null || paymentSettings?.Bank.Count < 1)
+                if (paymentSettings?.Bank == null || paymentSettings.Bank.Count < 1)
                 {
                     await Application.Current.MainPage.DisplayAlert(AppResources.Error, AppResources.ErrorMessage, AppResources.Ok);
                     await NavigationHelper.HideLoading();
@@ -585,7 +585,7 @@ namespace garleTix.ViewModels
                         PaymentAmount = TotalPrice.ToString("F").Replace(',', '.'),
                         IPAdress = request.CustomerIP,
                         CallBackUrl = "https://dev.carrental.example/default.aspx?lng=tr",
-                        OrderNo = $"{dateTime.Year % 100}{dateTime.Month}{dateTime.Day}{dateTime.Hour}{dateTime.Minute}{dateTime.Second}",
+                        OrderNo = $"{dateTime:yyMMddHHmmss}",
                         Param7 = request.CustomerTelephone
                     })).ThreeDsHtmlKey;
 
@@ -670,7 +670,7 @@ namespace garleTix.ViewModels
 
                 var getReservation = await _manager.GetReservation(new Models.Request.ReservationRequest
                 {
-                    Language = Settings.SelectedLanguageISO.Split('-').FirstOrDefault(),
+                    Language = Settings.SelectedLanguageISO?.Split('-').FirstOrDefault(),
                     ReservationNo = reservation.Reservation?.FirstOrDefault()?.RESERVATIONNO
                 });
 
@@ -710,7 +710,7 @@ namespace garleTix.ViewModels
 
         private async Task FillOtherInformationsToReservation(bool hasCreditCard = false)
         {
-            request.Language = Settings.SelectedLanguageISO.Split('-').FirstOrDefault();
+            request.Language = Settings.SelectedLanguageISO?.Split('-').FirstOrDefault();
             request.Currency = Settings.LastSelectedCurrency;
             request.PickupLocationId = _vehicleRequest.PickupLocation.LOCATIONID.NullSafeToString();
             request.ReturnLocationId = _vehicleRequest.ReturnLocation.LOCATIONID.NullSafeToString();
@@ -857,7 +857,7 @@ namespace garleTix.ViewModels
 
             var info = await _manager.GetVendorInfo(new VendorInfoRequest
             {
-                Language = Settings.SelectedLanguageISO.Split('-').FirstOrDefault(),
+                Language = Settings.SelectedLanguageISO?.Split('-').FirstOrDefault(),
                 Currency = Settings.LastSelectedCurrency,
                 VendorId = App.Company.Information?.DefaultVendorId
             });
@@ -992,7 +992,7 @@ namespace garleTix.ViewModels
                 return;
             }
 
-            TotalPrice = _carBinding.TotalPrice + extraTotalPrice;
+            TotalPrice = (HasCreditCard ? _carBinding.TotalPricePayNow : _carBinding.TotalPrice) + extraTotalPrice;
 
             if (!(e is string text))
                 return;
@@ -1117,7 +1117,7 @@ namespace garleTix.ViewModels
                 BinNo = text.Substring(0, 6),
                 AdvancedPaymentTypeActive = false,
                 PaymentAmount = (discountTotalPricePayNow != 0
-                    ? (discountTotalPricePayNow + extraTotalPrice) : (_carBinding.TotalPrice + extraTotalPrice))
+                    ? discountTotalPricePayNow : (_carBinding.TotalPricePayNow + extraTotalPrice))
                     .ToString("F").Replace(',', '.'),
                 VendorId = App.Company.Information.DefaultVendorId,
                 DomainId = App.Company.Information.DefaultDomainId,
@@ -1207,8 +1207,6 @@ namespace garleTix.ViewModels
                     string.IsNullOrEmpty(control.SecurityCode) ||
                     string.IsNullOrEmpty(control.CreditCardHolder))
                     return false;
-
-                click = true;
             }
 
             return click;

@@ -65,10 +65,10 @@ namespace garleTix.Views
                 }
             }
 
-            // After both moves Turkey sits at index 0 and Germany at index 1, so the indexes below
-            // are read from this reordered list. Both codes are expected to be present.
-            country.CountryInfo.Move(country.CountryInfo.IndexOf(country.CountryInfo.FirstOrDefault(e => e.CountryPhoneCode == "49")), 0);
-            country.CountryInfo.Move(country.CountryInfo.IndexOf(country.CountryInfo.FirstOrDefault(e => e.CountryPhoneCode == "90")), 0);
+            // The two are moved to the front in the same order, so the indexes below, read from
+            // this reordered list, match the picker. A code the list lacks gives -1, no selection.
+            foreach (CountryInfo info in country.CountryInfo.Where(e => e.CountryPhoneCode == "49" || e.CountryPhoneCode == "90").ToList())
+                country.CountryInfo.Move(country.CountryInfo.IndexOf(info), 0);
 
             if (App.Company is Pelmenex)
             {

@@ -105,10 +105,9 @@ namespace garleTix.Views
 				return;
 
 			var isAllDigits = e.NewTextValue?.ToCharArray().All(Char.IsDigit);
-			// Only the last character is dropped, which assumes a single typed character; a pasted
-			// value holding several non-digits keeps all but its last. Setting Text raises this
-			// handler again, and it repeats until the text is all digits or blank.
-			CreditCardNumberEntry.Text = isAllDigits == true ? e.NewTextValue : e.NewTextValue.Remove(e.NewTextValue.Length - 1);
+			// Every non-digit is dropped, so a pasted number with separators keeps all its digits.
+			// Setting Text raises this handler again, which then finds the text all digits.
+			CreditCardNumberEntry.Text = isAllDigits == true ? e.NewTextValue : new string(e.NewTextValue.Where(Char.IsDigit).ToArray());
 		}
 	}
 }

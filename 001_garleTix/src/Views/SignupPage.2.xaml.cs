@@ -42,11 +42,11 @@ namespace garleTix.Views
                     CountryAreaCodePicker.Items.Add("(" + MinimizeCountryName(item.CountryName) + ") +" + item.CountryPhoneCode);
                 }
             }
-            // Moving "49" and then "90" to the front puts "90" at 0 and "49" at 1 in the backing
-            // list, keeping picker indexes in step with the data.
-            countryInfo.CountryInfo.Move(countryInfo.CountryInfo.IndexOf(countryInfo.CountryInfo.FirstOrDefault(e => e.CountryPhoneCode == "49")), 0);
-            countryInfo.CountryInfo.Move(countryInfo.CountryInfo.IndexOf(countryInfo.CountryInfo.FirstOrDefault(e => e.CountryPhoneCode == "90")), 0);
-            // With both codes present, this index is 1.
+            // Moving each preferred code to the front in the same order keeps the backing list in
+            // step with the picker indexes.
+            foreach (var item in countryInfo.CountryInfo.Where(e => e.CountryPhoneCode == "49" || e.CountryPhoneCode == "90").ToList())
+                countryInfo.CountryInfo.Move(countryInfo.CountryInfo.IndexOf(item), 0);
+            // Without a "49" entry this index is -1, which leaves the picker unselected.
             var index = countryInfo.CountryInfo.IndexOf(countryInfo.CountryInfo.FirstOrDefault(e => e.CountryPhoneCode == "49"));
             CountryAreaCodePicker.SelectedIndex = index;
         }
