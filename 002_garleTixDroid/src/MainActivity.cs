@@ -26,7 +26,7 @@ namespace garleTix.Droid
         protected override void OnCreate(Bundle bundle)
         {
             // The handler must be attached before LoadApplication creates App, or the first theme
-            // event would be missed.
+            // event would be missed. It replaces the handler of an earlier activity.
             SetStyle();
             ApplicationContext = this;
             TabLayoutResource = Resource.Layout.Tabbar;
@@ -49,7 +49,7 @@ namespace garleTix.Droid
 
         private void SetStyle()
         {
-            App.OnUseTheme += delegate (object sender, EventArgs args)
+            App.OnUseTheme = delegate (object sender, EventArgs args)
             {
                 if (!(sender is ICompany app))
                 {

@@ -11,6 +11,7 @@ using garleTix.ViewModels.VIP;
 using garleTix.Views;
 using garleTix.Views.CustomView;
 using garleTix.Views.VIP;
+using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Xunit;
@@ -211,7 +212,8 @@ namespace garleTix.Tests
             Assert.Equal(AppResources.VIPNewUser, page.Title);
             var picker = Phone.Field<Picker>(page, "CountryAreaCodePicker");
             Assert.True(Phone.Run(() => ((View)picker.Parent.Parent).IsVisible));
-            Fill(page, SignupEntries, "Vic", "Ip", "5551234567", "12345678901", NewEmail(), "secret1", "secret1");
+            // a VIP member signs up without passwords
+            Fill(page, SignupEntries, "Vic", "Ip", "5551234567", "12345678901", NewEmail());
             Phone.WaitFor(() => picker.SelectedIndex >= 0, "the area codes");
             Assert.Equal("(Deutschlan..) +49", Phone.Run(() => picker.SelectedItem));
             Phone.Pick(picker, Phone.Run(() => picker.Items.IndexOf("(United Kin..) +44")));
@@ -253,6 +255,20 @@ namespace garleTix.Tests
             Phone.TapRow(list, p => ((Login)p).VIPStatusId == "1");
             Phone.Top<StatusPage>();
             Assert.Equal("Waiting for approval", Phone.Run(() => status.Text));
+
+            // shown again, one tap on its Menu button opens one menu
+            Phone.Run(() => { page.SendDisappearing(); page.SendAppearing(); });
+            Phone.Click(Phone.Field<Button>(page, "MenuButton"));
+            var menu = Phone.Top<HomePageMaster>();
+            Assert.Single(Phone.Run(() => PopupNavigation.Instance.PopupStack.OfType<HomePageMaster>().ToList()));
+            // a status page opened anew alone takes the country choice
+            Phone.TapRow(Phone.All<ListView>(menu).First(), item => ((HomeMasterBinding)item).Title == AppResources.MyProfile);
+            var again = Phone.Top<StatusPage>(p => p != page);
+            Phone.WaitFor(() => ((StatusPageViewModel)again.BindingContext).Countries.Count == 4, "the countries");
+            Phone.Tap(Phone.Run(() => Phone.All<StackLayout>(again).First(s => s.GestureRecognizers.Count > 0)));
+            Phone.TapRow(Phone.Run(() => Phone.All<ListView>(Phone.Top<CrossPageModal>()).Single()), c => ((CountryInfo)c).CountryName == "Nederland");
+            Phone.WaitFor(() => ((StatusPageViewModel)again.BindingContext).Countries.Single(c => c.IsVisible).Name == "Nederland", "the chosen country");
+            Assert.Equal("United Kingdom", Phone.Run(() => ((StatusPageViewModel)page.BindingContext).Countries.Single(c => c.IsVisible).Name));
         }
 
         [Fact]

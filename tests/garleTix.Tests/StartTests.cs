@@ -19,6 +19,13 @@ namespace garleTix.Tests
             Phone.WaitFor(() => App.Company?.Information?.AgentTelephone == "+90 212 555 01 00", "the company settings");
             Assert.Equal("12", App.Company.Information.DefaultVendorId);
             Assert.Equal(Resource.Style.BrarilinTheme, Host.Context.ThemeId);
+
+            // reopened: the new activity alone takes the theme
+            var closed = Host.Context;
+            Phone.Run(() => closed.SetTheme(0));
+            Phone.Start(keepSettings: true);
+            Phone.WaitFor(() => Host.Context != closed && Host.Context.ThemeId == Resource.Style.BrarilinTheme, "the theme of the new activity");
+            Assert.Equal(0, closed.ThemeId);
         }
     }
 }

@@ -296,7 +296,9 @@ namespace garleTix.ViewModels
                 return;
             }
 
-            _signup.Password = _password1;
+            // A VIP sign-up without passwords keeps the random one.
+            if (!string.IsNullOrEmpty(_password1))
+                _signup.Password = _password1;
 
             // Telephone comes from the Completed handler value and replaces the layout row read
             // earlier. VIP adds the area code, e.g. "+1" and "5550100" give "+15550100".

@@ -13,9 +13,14 @@ namespace garleTix.Views.VIP
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class StatusPage : CustomContentPage
     {
+        // Held so that the static CrossPageModal events let go of this page while it is not shown.
+        private readonly Action<string, string> _onSelectedCountry;
+        private readonly Action<string> _onSelectedVipLevel;
+
         /// <summary>
-        /// Shows status plans; country and level choices arrive as CrossPageModal events, and each
-        /// is tracked in App Center before the ViewModel loads matching data.
+        /// Shows status plans; country and level choices arrive as CrossPageModal events while the
+        /// page is shown, and each is tracked in App Center before the ViewModel loads matching
+        /// data.
         /// </summary>
         public StatusPage()
         {
@@ -23,7 +28,7 @@ namespace garleTix.Views.VIP
 
             Init();
 
-            CrossPageModal.OnSelectedCountry += (selectedCountryName, selectedCountryPhoneCode) =>
+            _onSelectedCountry = (selectedCountryName, selectedCountryPhoneCode) =>
             {
                 // Handler work is moved onto the main thread so ViewModel updates reach the page
                 // whichever thread raised the event.
@@ -41,7 +46,7 @@ namespace garleTix.Views.VIP
                 });
             };
 
-            CrossPageModal.OnSelectedVipLevel += (slectedVIPLevelID) =>
+            _onSelectedVipLevel = (slectedVIPLevelID) =>
             {
                 Device.BeginInvokeOnMainThread(async () =>
                 {
@@ -57,22 +62,33 @@ namespace garleTix.Views.VIP
                     await ViewModel.LoadStatusPlan(slectedVIPLevelID);
                 });
             };
+
+            MenuButton.Clicked += async (s, args) =>
+            {
+                await NavigationHelper.ShowMenu();
+            };
         }
 
         protected override async void OnAppearing()
         {
             base.OnAppearing();
 
+            CrossPageModal.OnSelectedCountry += _onSelectedCountry;
+            CrossPageModal.OnSelectedVipLevel += _onSelectedVipLevel;
+
             // Rebuilt on every appearance; it only forwards to the app-wide call center command.
             CallCenterCommand = new Command(() =>
             {
                 App.CallToCenterCommand.Execute(null);
             });
+        }
 
-            MenuButton.Clicked += async (s, args) =>
-            {
-                await NavigationHelper.ShowMenu();
-            };
+        protected override void OnDisappearing()
+        {
+            base.OnDisappearing();
+
+            CrossPageModal.OnSelectedCountry -= _onSelectedCountry;
+            CrossPageModal.OnSelectedVipLevel -= _onSelectedVipLevel;
         }
     }
 }
