@@ -166,6 +166,15 @@ namespace garleTix.Tests
             var close = Phone.Run(() => Phone.All<Label>(view).Single(l => l.Text == AppResources.Close));
             Phone.Tap((View)close.Parent);
             Phone.Top<SearchReservationPage>();
+
+            // a reservation without a PDF link: its row does nothing
+            var reservation = new ServiceManager().GetReservation(new ReservationRequest { Language = "en", ReservationNo = number }).Result;
+            reservation.ReservationInfo[0].PDFURL = null;
+            Phone.Run(() => NavigationHelper.PushPopupAsync(new ViewReservationPage(reservation)));
+            view = Phone.Top<ViewReservationPage>();
+            int opened = Host.OpenedUris.Count;
+            Phone.Tap(Phone.Run(() => Phone.All<Label>(view).Single(l => l.Text == AppResources.ViewPdf)));
+            Assert.Equal(opened, Host.OpenedUris.Count);
         }
 
         [Fact]

@@ -291,11 +291,11 @@ namespace garleTix.ViewModels
                     new ViewReservationBinding
                     {
                         // Variable holds the link text and VariableLink the target.
-                        // VariableIsClickable lets OnFieldClick open it, and the colour makes it
-                        // look like a link.
+                        // VariableIsClickable, set only for an absolute link, lets OnFieldClick
+                        // open it, and the colour makes it look like a link.
                         FieldName = AppResources.ReservationPdf,
                         Variable = AppResources.ViewPdf,
-                        VariableIsClickable = true,
+                        VariableIsClickable = Uri.TryCreate(reservationInfo.PDFURL, UriKind.Absolute, out _),
                         VariableColor = Color.DeepSkyBlue,
                         VariableLink = reservationInfo.PDFURL
 
