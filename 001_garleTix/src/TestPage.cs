@@ -58,8 +58,8 @@ namespace garleTix
                 BinNo = "454359"
             });
 
-            // Read once so every part of OrderNo comes from the same moment. Parts are not
-            // zero-padded: 2018-07-31 20:05:09 gives "187312059".
+            // Read once so every part of OrderNo comes from the same moment. Parts are
+            // zero-padded: 2018-07-31 20:05:09 gives "180731200509".
             var date = System.DateTime.Now;
 
             var threeDsHtmlKey = await manager.Post3dSecureControl(new Post3dSecureControlRequest
@@ -84,7 +84,7 @@ namespace garleTix
                 IPAdress = "203.0.113.10",
                 CallBackUrl = "https://dev.carrental.example/default.aspx?lng=tr",
 
-                OrderNo = $"{date:yy}{date.Month}{date.Day}{date.Hour}{date.Minute}{date.Second}", //mevcut tarih ile oluşturulmuş fiş numarası default değer girilmek istenmiyorsa
+                OrderNo = $"{date:yyMMddHHmmss}", //mevcut tarih ile oluşturulmuş fiş numarası default değer girilmek istenmiyorsa
             });
 
             // CONTENT carries the key returned by Post3dSecureControl. The password, vendor id and
@@ -190,10 +190,10 @@ namespace garleTix
                         Param12Value = "",
                         Param13Value = "",
                         Param14Value = "",
-                        PickupDate = System.DateTime.Parse("31/07/2018"),
+                        PickupDate = new System.DateTime(2018, 7, 31),
                         PickupLocationId = "40",
                         PickupTime = System.TimeSpan.FromHours(20),
-                        ReturnDate = System.DateTime.Parse("9/08/2018"),
+                        ReturnDate = new System.DateTime(2018, 8, 9),
                         ReturnLocationId = "40",
                         ReturnTime = System.TimeSpan.FromHours(20),
                         SendMail = true,
@@ -272,10 +272,10 @@ namespace garleTix
                 Param12Value = "",
                 Param13Value = "",
                 Param14Value = "",
-                PickupDate = System.DateTime.Parse("31/07/2018"),
+                PickupDate = new System.DateTime(2018, 7, 31),
                 PickupLocationId = "40",
                 PickupTime = System.TimeSpan.FromHours(18),
-                ReturnDate = System.DateTime.Parse("9/08/2018"),
+                ReturnDate = new System.DateTime(2018, 8, 9),
                 ReturnLocationId = "40",
                 ReturnTime = System.TimeSpan.FromHours(18),
                 SendMail = true,

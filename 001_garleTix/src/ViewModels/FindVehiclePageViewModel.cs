@@ -181,18 +181,9 @@ namespace garleTix.ViewModels
                 // than the next day is offered.
                 if ((int)t.TotalDays < 1 || __dt.Date == Settings.LastSelectedPickupDate.Date)
                 {
-                    DateTime __date;
-                    // On the last day of a month the date moves a month ahead, then one day.
-                    // Example: 30 April 14:00 gives 31 May 15:00. On other days it becomes
-                    // tomorrow at one hour from now.
-                    if (__dt.Day != DateTime.DaysInMonth(__dt.Year, __dt.Month))
-                    {
-                        __date = __dt.AddDays(1).AddHours(1);
-                    }
-                    else
-                    {
-                        __date = __dt.AddMonths(1).AddDays(1).AddHours(1);
-                    }
+                    // It becomes tomorrow at one hour from now; on the last day of a month
+                    // that is the first of the next: 30 April 14:00 gives 1 May 15:00.
+                    DateTime __date = __dt.AddDays(1).AddHours(1);
 
                     Settings.LastSelectedPickupDate = __date;
                     Settings.LastSelectedReturnDate = __date.AddDays(3);
@@ -376,7 +367,7 @@ namespace garleTix.ViewModels
 
             var __request = new VehicleRequest()
             {
-                Language = Settings.SelectedLanguageISO.Split('-').FirstOrDefault(),
+                Language = Settings.SelectedLanguageISO?.Split('-').FirstOrDefault(),
                 Currency = Settings.LastSelectedCurrency,
                 PickupLocation = this._pickupLocation,
                 ReturnLocation = this._returnLocation,

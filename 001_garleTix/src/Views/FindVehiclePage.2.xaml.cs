@@ -243,9 +243,9 @@ namespace garleTix.Views
                 FontSize = 18,
                 HorizontalOptions = LayoutOptions.FillAndExpand
             };
-            // Time is formatted with "hh", which is a 12-hour clock with no AM/PM marker. A value
-            // of 14:05 therefore shows as "02:05". The binding is OneWay because the label only
-            // displays the time; changes come from the command the frame binds to.
+            // The time is a TimeSpan, whose "hh" is its hours from 00 to 23, so a value of 14:05
+            // shows as "14:05". The binding is OneWay because the label only displays the time;
+            // changes come from the command the frame binds to.
             label.SetBinding(Label.TextProperty, new Binding(timePath, BindingMode.OneWay, stringFormat: "{0:hh}:{0:mm}"));
 
             return label;

@@ -68,7 +68,7 @@ namespace garleTix.Views
 
             var client = new ServiceManager();
             // For "de-AT" only "de" is sent.
-            var response = await client.GetLocations(Settings.SelectedLanguageISO.Split('-').FirstOrDefault());
+            var response = await client.GetLocations(Settings.SelectedLanguageISO?.Split('-').FirstOrDefault());
 
             PickupCityPicker.ItemsSource = response;
             ReturnCityPicker.ItemsSource = response;

@@ -75,10 +75,12 @@ namespace garleTix.ViewModels.Popup
         async void BindData(IList<RentalCondition> includingServicesList, IList<ExtrasBinding> extrasList, IList<ExtrasBinding> insurancesList)
         {
             var extraIdList = string.Empty;
-            // Each extra adds "{ExtraId}-{IncreasableCount}" to the string; for example, extra 5
-            // taken twice adds "5-2".
+            // Each extra adds "{ExtraId}-{IncreasableCount}" to the string, after a comma when one
+            // came before; for example, extra 5 taken twice and then extra 7 once give "5-2,7-1".
             foreach (var extra in extrasList)
             {
+                if (!string.IsNullOrEmpty(extraIdList))
+                    extraIdList += ",";
                 extraIdList += $"{extra.ExtraId}-{extra.IncreasableCount}";
             }
 

@@ -44,8 +44,8 @@ namespace garleTix.Views.CustomView {
         }
 
         private async void TapGestureRecognizer_OnTapped(object sender, EventArgs e) {
-            await NavigationHelper.ShowLoading(750);
             if (!Settings.IsVIP) return;
+            await NavigationHelper.ShowLoading(750);
 
             // Signed-in users go to the status page, everyone else to sign-up.
             if (Settings.IsLogin) {
