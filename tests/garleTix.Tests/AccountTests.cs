@@ -240,16 +240,10 @@ namespace garleTix.Tests
             var status = Phone.Run(() => Phone.All<Label>(page).First(l => l.GestureRecognizers.Count > 0));
             Phone.WaitFor(() => status.Text == "Waiting for approval", "the status");
 
-            var country = Phone.Run(() => Phone.All<StackLayout>(page).First(s => s.GestureRecognizers.Count > 0));
-            Phone.WaitFor(() => ((StatusPageViewModel)page.BindingContext).Countries.Count == 4, "the countries");
-            Phone.Tap(country);
-            var list = Phone.Run(() => Phone.All<ListView>(Phone.Top<CrossPageModal>()).Single());
-            Phone.TapRow(list, c => ((CountryInfo)c).CountryName == "United Kingdom");
-            Phone.Top<StatusPage>();
-            Phone.WaitFor(() => ((StatusPageViewModel)page.BindingContext).Countries.Where(c => c.IsVisible).Select(c => c.Name).SequenceEqual(new[] { "United Kingdom" }), "the chosen country");
+            ChooseCountry(page, "United Kingdom");
 
             Phone.Tap(status);
-            list = Phone.Run(() => Phone.All<ListView>(Phone.Top<CrossPageModal>()).Single());
+            var list = Phone.Run(() => Phone.All<ListView>(Phone.Top<CrossPageModal>()).Single());
             Phone.WaitFor(() => list.ItemsSource.Cast<Login>().Any(), "the status plan");
             Assert.Equal(new[] { "Waiting for approval" }, Phone.Run(() => list.ItemsSource.Cast<Login>().Select(p => p.VIPStatusName).ToArray()));
             Phone.TapRow(list, p => ((Login)p).VIPStatusId == "1");
@@ -263,11 +257,7 @@ namespace garleTix.Tests
             Assert.Single(Phone.Run(() => PopupNavigation.Instance.PopupStack.OfType<HomePageMaster>().ToList()));
             // a status page opened anew alone takes the country choice
             Phone.TapRow(Phone.All<ListView>(menu).First(), item => ((HomeMasterBinding)item).Title == AppResources.MyProfile);
-            var again = Phone.Top<StatusPage>(p => p != page);
-            Phone.WaitFor(() => ((StatusPageViewModel)again.BindingContext).Countries.Count == 4, "the countries");
-            Phone.Tap(Phone.Run(() => Phone.All<StackLayout>(again).First(s => s.GestureRecognizers.Count > 0)));
-            Phone.TapRow(Phone.Run(() => Phone.All<ListView>(Phone.Top<CrossPageModal>()).Single()), c => ((CountryInfo)c).CountryName == "Nederland");
-            Phone.WaitFor(() => ((StatusPageViewModel)again.BindingContext).Countries.Single(c => c.IsVisible).Name == "Nederland", "the chosen country");
+            ChooseCountry(Phone.Top<StatusPage>(p => p != page), "Nederland");
             Assert.Equal("United Kingdom", Phone.Run(() => ((StatusPageViewModel)page.BindingContext).Countries.Single(c => c.IsVisible).Name));
         }
 
@@ -374,6 +364,18 @@ namespace garleTix.Tests
             Phone.Click(Phone.Button(page, AppResources.Signup));
             Phone.Top<FindVehiclePage>();
             Phone.WaitFor(() => Settings.IsLogin, "the login after sign-up");
+        }
+
+        /// <summary>Taps the status page's country, picks the country in the popup and waits for the page to show it alone.</summary>
+        static void ChooseCountry(StatusPage page, string name)
+        {
+            var country = Phone.Run(() => Phone.All<StackLayout>(page).First(s => s.GestureRecognizers.Count > 0));
+            Phone.WaitFor(() => ((StatusPageViewModel)page.BindingContext).Countries.Count == 4, "the countries");
+            Phone.Tap(country);
+            var list = Phone.Run(() => Phone.All<ListView>(Phone.Top<CrossPageModal>()).Single());
+            Phone.TapRow(list, c => ((CountryInfo)c).CountryName == name);
+            Phone.Top<StatusPage>();
+            Phone.WaitFor(() => ((StatusPageViewModel)page.BindingContext).Countries.Where(c => c.IsVisible).Select(c => c.Name).SequenceEqual(new[] { name }), "the chosen country");
         }
 
         static void ListCarsAndAcceptThePrompt(FindVehiclePage page)
