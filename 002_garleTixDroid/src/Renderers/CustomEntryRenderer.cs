@@ -21,7 +21,7 @@ namespace garleTix.Droid.Renderers
             {
                 // From API 23 onward the native background, and with it the underline, is always
                 // removed. Below API 23 it is removed only when HasUnderline is false.
-                if ((int)Android.OS.Build.VERSION.SdkInt >= 23 || !entry.HasUnderline)
+                if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.M || !entry.HasUnderline)
                 {
                     Control.Background = null;
                 }

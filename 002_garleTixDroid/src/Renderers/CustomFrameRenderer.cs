@@ -2,7 +2,6 @@ using Android.Content;
 using Android.Graphics;
 using Xamarin.Forms.Platform.Android.AppCompat ;
 using garleTix.Droid.Renderers;
-using XFrame = Xamarin.Forms.Frame;
 [assembly: Xamarin.Forms.ExportRenderer(typeof(garleTix.Custom.CustomFrame), typeof(CustomFrameRenderer))]
 
 namespace garleTix.Droid.Renderers

@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using System.Net.NetworkInformation;
 using System.Threading.Tasks;
 using garleTix.Droid.com.alsanix.payment;
 using garleTix.Droid.com.alsanix.resws;
@@ -46,8 +45,8 @@ namespace garleTix.Droid.Service
         /// </summary>
         private bool IsOnline()
         {
-            var activeNetworkInfo = (Android.Net.ConnectivityManager)MainActivity.ApplicationContext.GetSystemService("connectivity");
-            var networkInfo = activeNetworkInfo?.ActiveNetworkInfo;
+            var connectivityManager = (Android.Net.ConnectivityManager)MainActivity.ApplicationContext.GetSystemService(Android.Content.Context.ConnectivityService);
+            var networkInfo = connectivityManager?.ActiveNetworkInfo;
             return networkInfo != null && networkInfo.IsConnected;
         }
 
@@ -148,16 +147,14 @@ namespace garleTix.Droid.Service
             {
                 await Task.Run(() =>
                 {
-                    // Calling NullSafeToString on the result of ToString is redundant, because
-                    // ToString with a format string on these values never returns null.
                     result = _service.GET_VEHICLE_EXTRAS(_apiKey, _apiPassword, eR.Language.NullSafeToString()
                             , eR.Currency.NullSafeToString()
                             , eR.PickupLocationId
                             , eR.ReturnLocationId
-                            , eR.PickupDate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture).NullSafeToString()
-                            , eR.ReturnDate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture).NullSafeToString()
-                            , eR.PickupTime.ToString("g").NullSafeToString()
-                            , eR.ReturnTime.ToString("g").NullSafeToString()
+                            , eR.PickupDate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture)
+                            , eR.ReturnDate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture)
+                            , eR.PickupTime.ToString("g")
+                            , eR.ReturnTime.ToString("g")
                             , eR.VendorId
                             , eR.VehicleId
                             , eR.Token.NullSafeToString()
@@ -199,10 +196,10 @@ namespace garleTix.Droid.Service
                         , rPR.Currency.NullSafeToString()
                         , rPR.PickupLocationId.NullSafeToString()
                         , rPR.ReturnLocationId.NullSafeToString()
-                        , rPR.PickupDate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture).NullSafeToString()
-                        , rPR.ReturnDate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture).NullSafeToString()
-                        , rPR.PickupTime.ToString(@"hh\:mm").NullSafeToString()
-                        , rPR.ReturnTime.ToString(@"hh\:mm").NullSafeToString()
+                        , rPR.PickupDate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture)
+                        , rPR.ReturnDate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture)
+                        , rPR.PickupTime.ToString(@"hh\:mm")
+                        , rPR.ReturnTime.ToString(@"hh\:mm")
                         , rPR.VendorId.NullSafeToString()
                         , rPR.VehicleId.NullSafeToString()
                         , rPR.ExtraIdList.NullSafeToString()

@@ -26,6 +26,7 @@ namespace Android.OS
     public enum BuildVersionCodes
     {
         Lollipop = 21,
+        M = 23,
         P = 28,
     }
 
@@ -60,6 +61,8 @@ namespace Android.Content
 {
     public class Context : Java.Lang.Object
     {
+        public const string ConnectivityService = "connectivity";
+
         public int ThemeId { get; private set; }
 
         public Res.AssetManager Assets { get; } = new Res.AssetManager();
@@ -71,7 +74,7 @@ namespace Android.Content
 
         public virtual Java.Lang.Object GetSystemService(string name)
         {
-            return name == "connectivity" ? new Android.Net.ConnectivityManager() : null;
+            return name == ConnectivityService ? new Android.Net.ConnectivityManager() : null;
         }
     }
 }
