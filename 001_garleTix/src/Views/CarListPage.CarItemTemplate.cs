@@ -12,9 +12,9 @@ namespace garleTix.Views
         /// <summary>
         /// The car row of CarsListView, bound to a CarListBinding: name, picture (a tap runs the view
         /// model's ImageTappedCommand), transmission, fuel, category, bags, seats, prices and the
-        /// rental conditions (rows built by l.m).
+        /// rental conditions (rows built by RentalConditionTemplate).
         /// </summary>
-        private sealed class CarItemTemplate
+        private sealed partial class CarItemTemplate
         {
             internal CarListPage root;
 
@@ -43,7 +43,7 @@ namespace garleTix.Views
                 var conditions = new RepeatableStack { Spacing = 2 };
                 conditions.SetBinding(RepeatableStack.ItemsSourceProperty, "RentalConditions");
                 conditions.SetBinding(VisualElement.IsVisibleProperty, "ShowIncludingServices");
-                conditions.ItemTemplate = new DataTemplate(() => new l.m { parentValues = new object[0], root = root }.LoadDataTemplate());
+                conditions.ItemTemplate = new DataTemplate(() => new RentalConditionTemplate { parentValues = new object[0], root = root }.LoadDataTemplate());
 
                 var dailyBase = Price("DailyPriceBase", "{0}");
                 dailyBase.TextDecorations = TextDecorations.Strikethrough;

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using FFImageLoading.Cache;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using garleTix.Custom;

@@ -4,12 +4,12 @@ namespace garleTix.Views
 {
     public partial class ExtrasPage
     {
-        private sealed partial class v
+        private sealed partial class ExtraRowTemplate
         {
             internal object[] parentValues;
         }
 
-        internal static View CreateExtraView() => (View)new v().LoadDataTemplate();
+        internal static View CreateExtraView() => (View)new ExtraRowTemplate().LoadDataTemplate();
     }
 }
 
@@ -17,7 +17,7 @@ namespace garleTix.Views.CustomView
 {
     /// <summary>
     /// One row of ExtrasPage's extras and insurances lists (mark, name and count, price, per-day
-    /// text), bound to the row's ExtrasBinding; the row is the one ExtrasPage.v builds.
+    /// text), bound to the row's ExtrasBinding; the row is the one ExtrasPage.ExtraRowTemplate builds.
     /// </summary>
     public class ExtraView : ContentView
     {

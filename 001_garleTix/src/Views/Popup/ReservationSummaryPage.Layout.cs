@@ -8,7 +8,7 @@ namespace garleTix.Views.Popup
 {
     public partial class ReservationSummaryPage
     {
-        private sealed partial class bp
+        private sealed partial class ExtraRowTemplate
         {
             internal object[] parentValues;
         }

@@ -8,7 +8,7 @@ namespace garleTix.Views {
     
     public partial class ExtrasPage : global::garleTix.Custom.CustomContentPage {
 
-        private sealed partial class v {
+        private sealed partial class ExtraRowTemplate {
 
             /// <summary>
             /// Builds a new, separate set of views on every call, one for each row of the extras

@@ -8,19 +8,6 @@ namespace garleTix.Views
     [XamlFilePath("Views\\ViewReservationPage.xaml")]
     public partial class ViewReservationPage : PopupPage
     {
-        public ViewReservationPage()
-        {
-            InitializeComponent();
-            // A background tap runs the same handler as the close button.
-            BackgroundClickedCommand = new Command(OnCloseButtonTapped);
-        }
-
-        public PopupPage UnHideablePopupPage { get => ViewReservationContentPage; }
-
-        private PopupPage ViewReservationContentPage => this;
-
-        private void OnCloseButtonTapped() => (BindingContext as ViewModels.ViewReservationPageViewModel)?.CancelCommand?.Execute(null);
-
         /// <summary>
         /// Page resources take precedence; a key found in neither dictionary makes the application
         /// indexer throw.

@@ -7,7 +7,7 @@ namespace garleTix.Views.Popup
 {
 	public partial class ReservationSummaryPage : Rg.Plugins.Popup.Pages.PopupPage
 	{
-		private sealed partial class bp
+		private sealed partial class ExtraRowTemplate
 		{
 			internal object LoadDataTemplate()
 			{

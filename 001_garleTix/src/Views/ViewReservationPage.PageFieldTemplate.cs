@@ -6,7 +6,7 @@ namespace garleTix.Views
 {
 	public partial class ViewReservationPage : global::Rg.Plugins.Popup.Pages.PopupPage
 	{
-		private sealed partial class ay
+		private sealed partial class PageFieldTemplate
 		{
 			internal object LoadDataTemplate()
 			{
@@ -87,7 +87,7 @@ namespace garleTix.Views
 			}
 		}
 
-		private sealed partial class ay
+		private sealed partial class PageFieldTemplate
 		{
 			internal object[] parentValues;
 			internal global::garleTix.Views.ViewReservationPage root;

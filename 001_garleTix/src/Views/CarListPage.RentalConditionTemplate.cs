@@ -3,16 +3,16 @@ namespace garleTix.Views {
     
     [global::Xamarin.Forms.Xaml.XamlFilePathAttribute("Views\\CarListPage.xaml")]
     public partial class CarListPage : global::garleTix.Custom.CustomContentPage {
-        private sealed partial class l {
+        private sealed partial class CarItemTemplate {
             /// <summary>
             /// Builds one row of the rental-condition template: a 10x10 green dot followed by a
             /// label bound to the item's condition name. parentValues and root must be set before
             /// LoadDataTemplate is called; a null parentValues makes the array copies below throw.
             /// </summary>
-            internal sealed class m {
+            internal sealed class RentalConditionTemplate {
                 internal object[] parentValues;
                 internal CarListPage root;
-                public m() {
+                public RentalConditionTemplate() {
                 }
                 /// <summary>
                 /// Returns a new, independent view tree on each call, so every list item gets its
@@ -96,7 +96,7 @@ namespace garleTix.Views {
                     l_18.Add("helpers", "clr-namespace:garleTix.Helpers;assembly=garleTix");
                     l_18.Add("customView", "clr-namespace:garleTix.Views.CustomView;assembly=garleTix");
                     l_18.Add("forms", "clr-namespace:FFImageLoading.Forms;assembly=FFImageLoading.Forms");
-                    l_16.Add(l_17, new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver(l_18, global::System.Reflection.IntrospectionExtensions.GetTypeInfo(typeof(CarListPage.l.m)).Assembly));
+                    l_16.Add(l_17, new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver(l_18, global::System.Reflection.IntrospectionExtensions.GetTypeInfo(typeof(CarListPage.CarItemTemplate.RentalConditionTemplate)).Assembly));
                     // The line info points at the resource's place in the markup, so an error
                     // raised by the lookup can report where it came from.
                     l_10.Add(typeof(global::Xamarin.Forms.Xaml.IXmlLineInfoProvider), new global::Xamarin.Forms.Xaml.Internals.XmlLineInfoProvider((new global::Xamarin.Forms.Xaml.XmlLineInfo(505, 77))));
@@ -134,7 +134,7 @@ namespace garleTix.Views {
                     l_29.Add("helpers", "clr-namespace:garleTix.Helpers;assembly=garleTix");
                     l_29.Add("customView", "clr-namespace:garleTix.Views.CustomView;assembly=garleTix");
                     l_29.Add("forms", "clr-namespace:FFImageLoading.Forms;assembly=FFImageLoading.Forms");
-                    l_27.Add(l_28, new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver(l_29, global::System.Reflection.IntrospectionExtensions.GetTypeInfo(typeof(CarListPage.l.m)).Assembly));
+                    l_27.Add(l_28, new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver(l_29, global::System.Reflection.IntrospectionExtensions.GetTypeInfo(typeof(CarListPage.CarItemTemplate.RentalConditionTemplate)).Assembly));
                     l_21.Add(typeof(global::Xamarin.Forms.Xaml.IXmlLineInfoProvider), new global::Xamarin.Forms.Xaml.Internals.XmlLineInfoProvider((new global::Xamarin.Forms.Xaml.XmlLineInfo(507, 77))));
                     // Looks up "H5-Regular" the same way as the colour, with its own service
                     // provider whose target property is Style.

@@ -7,7 +7,7 @@ namespace garleTix.Views
 {
     public partial class ViewReservationPage : PopupPage
     {
-	    sealed class az {
+	    sealed class NamedFieldTemplate {
 		    internal object[] parentValues;
 
 		    internal object LoadDataTemplate () {
@@ -84,7 +84,7 @@ namespace garleTix.Views
 		    }
 	    }
 
-	    sealed class ba {
+	    sealed class EmptyFieldTemplate {
 		    internal object[] parentValues;
 		    internal ViewReservationPage root;
 	    }
