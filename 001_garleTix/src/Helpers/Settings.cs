@@ -241,7 +241,7 @@ namespace garleTix.Helpers
 		}
 
 		private const string VIPStatusSettingsKey = "vipstatus_key";
-		private static readonly int VIPStatusSettingsDefault = 2;
+		private static readonly int VIPStatusSettingsDefault = (int)ViewModels.VIP.VIPStatus.Denied;
 		public static int VIPStatus
 		{
 			get

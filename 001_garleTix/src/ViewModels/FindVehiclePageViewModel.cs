@@ -138,18 +138,17 @@ namespace garleTix.ViewModels
             {
                 Login login = await new ServiceManager().Login(new GetLoginRequest { Token = Settings.Token, Language = Settings.SelectedLanguageISO?.Split('-').FirstOrDefault() });
 
-                // The status is first set to 2 with the "become VIP" name. It stays that way
+                // The status is first set to Denied with the "become VIP" name. It stays that way
                 // unless the reply has ReturnCode "0" and a numeric VIPStatusId.
-                Settings.VIPStatus = 2;
+                Settings.VIPStatus = (int)VIP.VIPStatus.Denied;
                 Settings.VIPStatusName = AppResources.BecomeVIP;
 
                 if (login.ReturnCode == "0")
                 {
-                    var __vip = login.VIPStatusId;
-                    var __vipId = 0;
-                    if (__vip != null && !string.IsNullOrEmpty(__vip) && int.TryParse(__vip, out __vipId))
+                    var vipStatusId = login.VIPStatusId;
+                    if (vipStatusId != null && !string.IsNullOrEmpty(vipStatusId) && int.TryParse(vipStatusId, out _))
                     {
-                        Settings.VIPStatus = int.Parse(__vip);
+                        Settings.VIPStatus = int.Parse(vipStatusId);
                         Settings.VIPStatusName = login.VIPStatusName;
                     }
                 }
@@ -158,7 +157,7 @@ namespace garleTix.ViewModels
 
         private void BindDateAndTime()
         {
-            DateTime __dt = DateTime.Now;
+            DateTime now = DateTime.Now;
 
             // An empty saved currency is taken as the first launch. Currency, its index and both
             // dates then get defaults: pickup is tomorrow one hour from now, and return is three
@@ -168,25 +167,25 @@ namespace garleTix.ViewModels
                 Settings.LastSelectedCurrency = "TRY";
                 Settings.LastSelectedCurrencyIndex = 0;
 
-                var __date = __dt.AddDays(1).AddHours(1);
+                var pickup = now.AddDays(1).AddHours(1);
 
-                Settings.LastSelectedPickupDate = __date;
-                Settings.LastSelectedReturnDate = __date.AddDays(3);
+                Settings.LastSelectedPickupDate = pickup;
+                Settings.LastSelectedReturnDate = pickup.AddDays(3);
             }
             else
             {
-                TimeSpan t = Settings.LastSelectedPickupDate.Date.Subtract(__dt.Date);
+                TimeSpan t = Settings.LastSelectedPickupDate.Date.Subtract(now.Date);
 
                 // A saved pickup date that is today or in the past is replaced. Nothing earlier
                 // than the next day is offered.
-                if ((int)t.TotalDays < 1 || __dt.Date == Settings.LastSelectedPickupDate.Date)
+                if ((int)t.TotalDays < 1 || now.Date == Settings.LastSelectedPickupDate.Date)
                 {
                     // It becomes tomorrow at one hour from now; on the last day of a month
                     // that is the first of the next: 30 April 14:00 gives 1 May 15:00.
-                    DateTime __date = __dt.AddDays(1).AddHours(1);
+                    DateTime pickup = now.AddDays(1).AddHours(1);
 
-                    Settings.LastSelectedPickupDate = __date;
-                    Settings.LastSelectedReturnDate = __date.AddDays(3);
+                    Settings.LastSelectedPickupDate = pickup;
+                    Settings.LastSelectedReturnDate = pickup.AddDays(3);
                 }
             }
 
@@ -236,81 +235,77 @@ namespace garleTix.ViewModels
 
         private void OnPickupCitySelected(object e)
         {
-            if (!(e is LocationInfo __location))
+            if (!(e is LocationInfo location))
             {
                 return;
             }
 
             // Choosing a pickup location also sets the return location. A return location picked
             // earlier is replaced, so a separate return must be chosen after the pickup.
-            this._pickupLocation = __location;
-            this._returnLocation = __location;
+            this._pickupLocation = location;
+            this._returnLocation = location;
         }
 
         private void OnReturnCitySelected(object e)
         {
-            if (!(e is LocationInfo __location))
+            if (!(e is LocationInfo location))
             {
                 return;
             }
 
-            this._returnLocation = __location;
+            this._returnLocation = location;
         }
 
         private void OnCurrencySelected(object e)
         {
-            if (e is string __currency)
+            if (e is string currency)
             {
-                Settings.LastSelectedCurrency = __currency;
+                Settings.LastSelectedCurrency = currency;
                 // IndexOf gives -1 for a currency not in CurrencyList.
-                Settings.LastSelectedCurrencyIndex = CurrencyList.IndexOf(__currency);
+                Settings.LastSelectedCurrencyIndex = CurrencyList.IndexOf(currency);
             }
         }
 
         private async void OnPickupTimeSelected()
         {
-            void __didTimeSelected(object o)
+            void OnTimeSelected(object o)
             {
-                if (o is TimeSpan)
+                if (o is TimeSpan selectedTime)
                 {
-                    var __selectTime = (TimeSpan)o;
-
-                    PickupTime = __selectTime;
+                    PickupTime = selectedTime;
 
                     // The stored pickup moment is rebuilt from the selected date plus the picked
                     // hour and minute. Seconds are fixed at zero.
                     Settings.LastSelectedPickupDate = DateTime.Parse(
                         (
                             $"{PickupDate.Year}/{PickupDate.Month}/{PickupDate.Day} " +
-                            string.Format("{0}:{1}:00", __selectTime.Hours, __selectTime.Minutes)
+                            string.Format("{0}:{1}:00", selectedTime.Hours, selectedTime.Minutes)
                         )
                     ).ToLocalTime();
                 }
             }
 
-            await NavigationHelper.PushPopupAsync(new TimePickerPage(new Command(__didTimeSelected), PickupTime));
+            await NavigationHelper.PushPopupAsync(new TimePickerPage(new Command(OnTimeSelected), PickupTime));
         }
 
         private async void OnReturnTimeSelected()
         {
-            void __didTimeSelected(object o)
+            void OnTimeSelected(object o)
             {
-                if (o is TimeSpan)
+                if (o is TimeSpan selectedTime)
                 {
-                    var __selectTime = (TimeSpan)o;
-
-                    ReturnTime = __selectTime;
+                    ReturnTime = selectedTime;
 
                     Settings.LastSelectedReturnDate = DateTime.Parse(
                         (
                             $"{ReturnDate.Year}/{ReturnDate.Month}/{ReturnDate.Day} " +
-                            string.Format("{0}:{1}", __selectTime.Hours, __selectTime.Minutes)
+                            string.Format("{0}:{1}", selectedTime.Hours, selectedTime.Minutes)
                         )
                     ).ToLocalTime();
                 }
             }
 
-            await NavigationHelper.PushPopupAsync(new TimePickerPage(new Command(__didTimeSelected), ReturnTime));
+            await NavigationHelper.PushPopupAsync(new TimePickerPage(new Command(OnTimeSelected), ReturnTime));
         }
 
         private async void OnListCars()
@@ -321,10 +316,10 @@ namespace garleTix.ViewModels
                 return;
             }
 
-            // Only VIP statuses 1 and 3 go straight to the search. Any other status for a VIP user
-            // shows a prompt. Ok leaves for the status page, or for signup when not logged in.
-            // Continue goes on with the search.
-            if (Settings.IsVIP && Settings.VIPStatus != 3 && Settings.VIPStatus != 1)
+            // Only VIP statuses WaitingforApproval and Approved go straight to the search. Any
+            // other status for a VIP user shows a prompt. Ok leaves for the status page, or for
+            // signup when not logged in. Continue goes on with the search.
+            if (Settings.IsVIP && Settings.VIPStatus != (int)VIP.VIPStatus.Approved && Settings.VIPStatus != (int)VIP.VIPStatus.WaitingforApproval)
             {
                 if (await Xamarin.Forms.Application.Current.MainPage.DisplayAlert(AppResources.Information, AppResources.VIPMessage, AppResources.Ok, AppResources.Continue))
                 {
@@ -365,7 +360,7 @@ namespace garleTix.ViewModels
                 )
             ).ToLocalTime();
 
-            var __request = new VehicleRequest()
+            var request = new VehicleRequest()
             {
                 Language = Settings.SelectedLanguageISO?.Split('-').FirstOrDefault(),
                 Currency = Settings.LastSelectedCurrency,
@@ -379,7 +374,7 @@ namespace garleTix.ViewModels
                 IsReturnAirport = this._returnLocation.ISAIRPORT,
             };
 
-            await NavigationHelper.PushAsync(new Views.CarListPage(__request));
+            await NavigationHelper.PushAsync(new Views.CarListPage(request));
         }
     }
 }

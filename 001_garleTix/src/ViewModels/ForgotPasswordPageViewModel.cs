@@ -42,12 +42,12 @@ namespace garleTix.ViewModels
 
         private void OnEmailCompleted(object e)
         {
-            if (!(e is string __email))
+            if (!(e is string email))
             {
                 return;
             }
 
-            this.Email = __email;
+            this.Email = email;
         }
 
         private async void OnSend()

@@ -79,10 +79,10 @@ namespace garleTix.ViewModels
                 else
                     homeMasterBinding = new HomeMasterBinding { Id = 4, Icon = ImageSource.FromFile("User.png"), Title = AppResources.MyProfile, TargetType = typeof(ProfilePage) };
 
-                // Highlights the profile entry for VIP users unless VIPStatus is 3; logout and
-                // failed parses leave VIPStatus at 2, which is highlighted here only if IsVIP is
-                // also true.
-                if (Settings.IsVIP && Settings.VIPStatus != 3)
+                // Highlights the profile entry for VIP users unless VIPStatus is Approved; logout
+                // and failed parses leave VIPStatus at Denied, which is highlighted here only if
+                // IsVIP is also true.
+                if (Settings.IsVIP && Settings.VIPStatus != (int)VIP.VIPStatus.Approved)
                     homeMasterBinding.BackgroundColor = Color.FromHex("#ffc503");
 
                 Menus.Add(homeMasterBinding);
@@ -204,7 +204,7 @@ namespace garleTix.ViewModels
             Settings.Token = string.Empty;
             Settings.IsLogin = false;
 
-            Settings.VIPStatus = 2;
+            Settings.VIPStatus = (int)VIP.VIPStatus.Denied;
             Settings.VIPStatusName = AppResources.BecomeVIP;
 
             await NavigationHelper.SetMain(new FindVehiclePage(), String.Empty);

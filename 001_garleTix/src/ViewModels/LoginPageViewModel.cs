@@ -96,7 +96,7 @@ namespace garleTix.ViewModels
 
                 // Non-member defaults are set first and kept when the returned VIP status id is
                 // missing or not an integer.
-                Settings.VIPStatus = 2;
+                Settings.VIPStatus = (int)VIP.VIPStatus.Denied;
                 Settings.VIPStatusName = AppResources.BecomeVIP;
 
                 string vipStatusId = login.VIPStatusId;

@@ -98,13 +98,13 @@ namespace garleTix.ViewModels
             user = await _manager.Login(new GetLoginRequest { Token = Settings.Token, Language = Settings.SelectedLanguageISO?.Split('-').FirstOrDefault() });
 
             // Any code other than "0" ends the session. The token is cleared, VIP status is set to
-            // 2, and the user is sent to vehicle search.
+            // Denied, and the user is sent to vehicle search.
             if (user.ReturnCode != "0")
             {
                 await Application.Current.MainPage.DisplayAlert(AppResources.Error, user.Message, AppResources.Ok);
 
                 Settings.IsLogin = false;
-                Settings.VIPStatus = 2;
+                Settings.VIPStatus = (int)VIP.VIPStatus.Denied;
                 Settings.Token = string.Empty;
 
                 await NavigationHelper.ShowLoading(750);

@@ -321,7 +321,7 @@ namespace garleTix.ViewModels
                 {
                     // This is preset before login and replaced below only when the login response
                     // carries a numeric status id.
-                    Settings.VIPStatus = 2;
+                    Settings.VIPStatus = (int)VIP.VIPStatus.Denied;
                     Settings.VIPStatusName = AppResources.BecomeVIP;
                 }
 
