@@ -405,8 +405,8 @@ namespace garleTix.ViewModels
         {
             switch (e)
             {
-                case int handle:
-                    IsCompany = handle == 1;
+                case int index:
+                    IsCompany = index == 1;
                     break;
             }
         }
@@ -415,8 +415,8 @@ namespace garleTix.ViewModels
         {
             switch (e)
             {
-                case int handle:
-                    IsTcCitizen = handle == 0;
+                case int index:
+                    IsTcCitizen = index == 0;
                     break;
             }
         }
@@ -473,7 +473,7 @@ namespace garleTix.ViewModels
                     discountTotalPricePayNow = 0;
                 }
 
-                IsPayAdvanceCalculation();
+                CalculateAdvancePayment();
                 HasCreditCard = true;
                 IsPayAdvance = true;
                 return;
@@ -687,18 +687,18 @@ namespace garleTix.ViewModels
             }
         }
 
-        private async Task<string> ExtrasConvertToFormattedString(IList<ExtrasBinding> list, IList<ExtrasBinding> list2)
+        private async Task<string> ExtrasConvertToFormattedString(IList<ExtrasBinding> extras, IList<ExtrasBinding> insurances)
         {
             string formattedString = string.Empty;
 
-            list.ForEach(binding =>
+            extras.ForEach(binding =>
             {
                 formattedString += $"{binding.ExtraId}-{binding.IncreasableCount}";
-                if (binding != list.Last())
+                if (binding != extras.Last())
                     formattedString += ",";
             });
 
-            list2.ForEach(binding =>
+            insurances.ForEach(binding =>
             {
                 if (!string.IsNullOrEmpty(formattedString))
                     formattedString += ",";
@@ -1003,7 +1003,7 @@ namespace garleTix.ViewModels
                 discountTotalPricePayNow = 0;
 
                 if (IsPayAdvance && HasCreditCard)
-                    IsPayAdvanceCalculation();
+                    CalculateAdvancePayment();
                 return;
             }
 
@@ -1057,7 +1057,7 @@ namespace garleTix.ViewModels
             await NavigationHelper.HideLoading();
         }
 
-        private double IsPayAdvanceCalculation()
+        private double CalculateAdvancePayment()
         {
             double commissionRate = Convert.ToDouble(agencyInfo?.Agencies[0]?.AGENCYCOMMISSION);
 
@@ -1177,13 +1177,11 @@ namespace garleTix.ViewModels
 
         private async Task<bool> CanMakeReservationControl()
         {
-            bool click = false;
+            bool canMakeReservation = false;
 
-            var control = request;
-
-            if (string.IsNullOrEmpty(control.CustomerName) ||
-                string.IsNullOrEmpty(control.CustomerSurname) ||
-                string.IsNullOrEmpty(control.CustomerEmail) ||
+            if (string.IsNullOrEmpty(request.CustomerName) ||
+                string.IsNullOrEmpty(request.CustomerSurname) ||
+                string.IsNullOrEmpty(request.CustomerEmail) ||
                 string.IsNullOrEmpty(_telephone))
                 return false;
 
@@ -1194,22 +1192,22 @@ namespace garleTix.ViewModels
                     return false;
             }
 
-            click = true;
+            canMakeReservation = true;
 
             if (IsCompany)
-                click = !string.IsNullOrEmpty(control.CompanyTitle);
+                canMakeReservation = !string.IsNullOrEmpty(request.CompanyTitle);
 
             if (HasCreditCard)
             {
-                if (string.IsNullOrEmpty(control.CreditCardNo) ||
-                    string.IsNullOrEmpty(control.ExpiredMonth) ||
-                    string.IsNullOrEmpty(control.ExpiredYear) ||
-                    string.IsNullOrEmpty(control.SecurityCode) ||
-                    string.IsNullOrEmpty(control.CreditCardHolder))
+                if (string.IsNullOrEmpty(request.CreditCardNo) ||
+                    string.IsNullOrEmpty(request.ExpiredMonth) ||
+                    string.IsNullOrEmpty(request.ExpiredYear) ||
+                    string.IsNullOrEmpty(request.SecurityCode) ||
+                    string.IsNullOrEmpty(request.CreditCardHolder))
                     return false;
             }
 
-            return click;
+            return canMakeReservation;
         }
 
         #endregion

@@ -327,24 +327,24 @@ namespace garleTix.ViewModels
 
                 // Signs in with the credentials just registered, so the user need not enter them
                 // again.
-                var result2 = await _manager.Login(new Models.Request.GetLoginRequest()
+                var login = await _manager.Login(new Models.Request.GetLoginRequest()
                 {
                     Language = Settings.SelectedLanguageISO?.Split('-').FirstOrDefault(),
                     Email = _signup.Email,
                     Password = _signup.Password
                 });
 
-                if (result2.ReturnCode == "0")
+                if (login.ReturnCode == "0")
                 {
                     // TryParse guards the Parse below; an empty or non-numeric id keeps the preset
                     // status.
-                    if (Settings.IsVIP && !string.IsNullOrEmpty(result2.VIPStatusId) && int.TryParse(result2.VIPStatusId, out int storeProvider))
+                    if (Settings.IsVIP && !string.IsNullOrEmpty(login.VIPStatusId) && int.TryParse(login.VIPStatusId, out _))
                     {
-                        Settings.VIPStatus = int.Parse(result2.VIPStatusId);
-                        Settings.VIPStatusName = result2.VIPStatusName;
+                        Settings.VIPStatus = int.Parse(login.VIPStatusId);
+                        Settings.VIPStatusName = login.VIPStatusName;
                     }
 
-                    Settings.Token = result2.Token;
+                    Settings.Token = login.Token;
                     Settings.IsLogin = true; // başarılı login
                     Settings.IsLoginAtLeast = true;
                 }

@@ -88,10 +88,10 @@ namespace garleTix.ViewModels.Popup
 
         void OnMinuteSelected(object e)
         {
-            if (!(e is TimePickerBinding datePickerModel)) return;
+            if (!(e is TimePickerBinding timePickerModel)) return;
             Minutes[_lastSelectedMinuteIndex].IsSelected = false;
-            datePickerModel.IsSelected = true;
-            _lastSelectedMinuteIndex = Minutes.IndexOf(datePickerModel);
+            timePickerModel.IsSelected = true;
+            _lastSelectedMinuteIndex = Minutes.IndexOf(timePickerModel);
         }
 
         async void OnOkey()
