@@ -134,7 +134,7 @@ namespace garleTix
                 // starts.
                 Settings.SelectedLanguageISO = "tr-TR";
 
-                if (Device.RuntimePlatform == "iOS" || Device.RuntimePlatform == "Android")
+                if (Device.RuntimePlatform == Device.iOS || Device.RuntimePlatform == Device.Android)
                 {
                     var ci = DependencyService.Get<ILocalize>().GetCurrentCultureInfo(string.Empty);
                     AppResources.Culture = ci;
@@ -145,7 +145,7 @@ namespace garleTix
 
             } else {
 
-                if (Device.RuntimePlatform == "iOS" || Device.RuntimePlatform == "Android")
+                if (Device.RuntimePlatform == Device.iOS || Device.RuntimePlatform == Device.Android)
                 {
                     AppResources.Culture = DependencyService.Get<ILocalize>().GetCurrentCultureInfo(Settings.SelectedLanguageISO);
                     DependencyService.Get<ILocalize>().SetLocale(new System.Globalization.CultureInfo(Settings.SelectedLanguageISO));

@@ -25,11 +25,10 @@ namespace garleTix
             encryption = new Encryption();
             Title = "Test Page";
 
-            var c = new Button { Text = "Test It", VerticalOptions = LayoutOptions.Center, HorizontalOptions = LayoutOptions.Center };
-            var s = new StackLayout { HorizontalOptions = LayoutOptions.CenterAndExpand, VerticalOptions = LayoutOptions.CenterAndExpand, Children = { c } };
-            Content = s;
+            var testButton = new Button { Text = "Test It", VerticalOptions = LayoutOptions.Center, HorizontalOptions = LayoutOptions.Center };
+            Content = new StackLayout { HorizontalOptions = LayoutOptions.CenterAndExpand, VerticalOptions = LayoutOptions.CenterAndExpand, Children = { testButton } };
 
-            c.Clicked += (sender, args) =>
+            testButton.Clicked += (sender, args) =>
             {
                 TestToCreditCardWith3d();
             };
@@ -45,14 +44,14 @@ namespace garleTix
         /// </summary>
         private async void TestToCreditCardWith3d()
         {
-            var company = App.Company.Information;
+            var companyInfo = App.Company.Information;
             // The settings must list at least one bank, because the 3D request reads Bank[0] and
             // an empty list throws there.
             var paymentSettings = await manager.GetPaymentSettings(new PaymentSettingsRequest
             {
                 Language = "tr",
-                DomainId = company.DefaultDomainId,
-                VendorId = company.DefaultVendorId,
+                DomainId = companyInfo.DefaultDomainId,
+                VendorId = companyInfo.DefaultVendorId,
                 AdvancedPaymentTypeActive = false,
                 PaymentAmount = "1564.65",
                 BinNo = "454359"
@@ -62,12 +61,12 @@ namespace garleTix
             // zero-padded: 2018-07-31 20:05:09 gives "180731200509".
             var date = System.DateTime.Now;
 
-            var threeDsHtmlKey = await manager.Post3dSecureControl(new Post3dSecureControlRequest
+            var threeDSecureControl = await manager.Post3dSecureControl(new Post3dSecureControlRequest
             {
                 Language = "tr",
                 Currency = "try",
-                VendorId = company.DefaultVendorId,
-                DomainId = company.DefaultDomainId,
+                VendorId = companyInfo.DefaultVendorId,
+                DomainId = companyInfo.DefaultDomainId,
 
                 BankId = paymentSettings.Bank[0].BANKID,
                 BankVendorId = paymentSettings.Bank[0].BANKVENDORID,
@@ -92,8 +91,8 @@ namespace garleTix
             var paymentUrl = $"https://payment.carrental.example/payment/3Dsecure.aspx" +
                              $"?APIKEY={demo.ApiKey}&" +
                              $"APIPASSWORD={encryption.Encrypt(demo.ApiPassword)}&" +
-                             $"VENDORID={encryption.Encrypt(company.DefaultVendorId)}&" +
-                             $"CONTENT={threeDsHtmlKey.ThreeDsHtmlKey}&TYPE={encryption.Encrypt("t1")}";
+                             $"VENDORID={encryption.Encrypt(companyInfo.DefaultVendorId)}&" +
+                             $"CONTENT={threeDSecureControl.ThreeDsHtmlKey}&TYPE={encryption.Encrypt("t1")}";
 
             // WebPage reports back through this command, and Executed handles each value it
             // passes.
@@ -128,14 +127,14 @@ namespace garleTix
 
                 // Missing keys come back as null, so the Param values and the alert text may be
                 // null.
-                NameValueCollection paramss = HttpUtility.ParseQueryString(parameters);
+                NameValueCollection queryParameters = HttpUtility.ParseQueryString(parameters);
 
-                var successfully = paramss["successfully"];
-                var status = paramss["Status"];
-                var auth = paramss["Auth"];
-                var level = paramss["Level"];
-                var txnid = paramss["Txnid"];
-                var mdtext = paramss["Mdtext"];
+                var successfully = queryParameters["successfully"];
+                var status = queryParameters["Status"];
+                var auth = queryParameters["Auth"];
+                var level = queryParameters["Level"];
+                var txnid = queryParameters["Txnid"];
+                var mdtext = queryParameters["Mdtext"];
 
                 // Only the exact string "true" books. Any other value, including a missing key,
                 // shows the error.

@@ -132,7 +132,7 @@ namespace garleTix.Views
         /// </summary>
         private static object Translate(string text)
         {
-            return ((IMarkupExtension)new TranslateExtension { Text = text }).ProvideValue(null);
+            return new TranslateExtension { Text = text }.ProvideValue(null);
         }
     }
 }

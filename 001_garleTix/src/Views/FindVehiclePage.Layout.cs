@@ -375,7 +375,7 @@ namespace garleTix.Views
             // The markup extension is called directly with a null service provider, so the text is
             // resolved once at build time. A later change of language will not update labels that
             // are already built.
-            return (string)((IMarkupExtension)new TranslateExtension { Text = key }).ProvideValue(null);
+            return (string)new TranslateExtension { Text = key }.ProvideValue(null);
         }
 
         private void CurrencyPicker_OnTapped(object sender, EventArgs e)

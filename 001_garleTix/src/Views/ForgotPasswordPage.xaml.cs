@@ -60,7 +60,7 @@ namespace garleTix.Views
                         // the whole chain is skipped and the name is just "Menu".
                         icon.File = "Menu" + Settings.SelectedLanguageISO?.Split('-').FirstOrDefault().ToUpper();
                     }
-                    var MenuItem = new ToolbarItem
+                    var menuItem = new ToolbarItem
                     {
                         Text = garleTix.Resx.AppResources.Menu,
                         Icon = icon,
@@ -68,12 +68,12 @@ namespace garleTix.Views
                         Order = ToolbarItemOrder.Primary
                     };
 
-                    MenuItem.Clicked += async (sender, args) =>
+                    menuItem.Clicked += async (sender, args) =>
                     {
                         await NavigationHelper.ShowMenu();
                     };
 
-                    this.ToolbarItems.Add(MenuItem);
+                    this.ToolbarItems.Add(menuItem);
 
                 }
                 else
@@ -100,7 +100,7 @@ namespace garleTix.Views
                 {
                     icon.File = "Menu" + Settings.SelectedLanguageISO?.Split('-').FirstOrDefault().ToUpper();
                 }
-                var MenuItem = new ToolbarItem
+                var menuItem = new ToolbarItem
                 {
                     Text = garleTix.Resx.AppResources.Menu,
                     Icon = icon,
@@ -108,12 +108,12 @@ namespace garleTix.Views
                     Order = ToolbarItemOrder.Primary
                 };
 
-                MenuItem.Clicked += async (sender, args) =>
+                menuItem.Clicked += async (sender, args) =>
                 {
                     await NavigationHelper.ShowMenu();
                 };
 
-                this.ToolbarItems.Add(MenuItem);
+                this.ToolbarItems.Add(menuItem);
 
             }
 

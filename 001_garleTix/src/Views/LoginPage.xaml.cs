@@ -15,7 +15,7 @@ namespace garleTix.Views
         {
             InitializeComponent();
 
-            if (Device.RuntimePlatform == "iOS")
+            if (Device.RuntimePlatform == Device.iOS)
             {
                 // Priority -1 puts the call item ahead of the menu item, whose priority is 1.
                 ToolbarItems.Add(new ToolbarItem(AppResources.Call, "Phone.png", () => App.CallToCenterCommand.Execute(null), ToolbarItemOrder.Primary, -1));

@@ -17,21 +17,21 @@ namespace garleTix.Views
             InitializeComponent();
 
             // The call-centre button is added only on iOS, before the menu item.
-            if (Device.RuntimePlatform == "iOS")
+            if (Device.RuntimePlatform == Device.iOS)
                 ToolbarItems.Add(new ToolbarItem(AppResources.Call, "Phone.png", () => App.CallToCenterCommand.Execute(null), ToolbarItemOrder.Primary, -1));
 
             // Pages pushed from here show a back button with no title.
             NavigationPage.SetBackButtonTitle(this, string.Empty);
 
-            var menu = new FileImageSource { File = "Menu.png" };
+            var menuIcon = new FileImageSource { File = "Menu.png" };
 
             if (Settings.IsVIP)
             {
                 // For VIP users the icon name takes the uppercased language prefix, e.g. "en-US"
                 // gives "MenuEN"; a null language gives "Menu".
-                menu.File = $"Menu{Settings.SelectedLanguageISO?.Split('-').FirstOrDefault()?.ToUpper()}";
+                menuIcon.File = $"Menu{Settings.SelectedLanguageISO?.Split('-').FirstOrDefault()?.ToUpper()}";
             }
-            var toolbarItem = new ToolbarItem { Text = AppResources.Menu, Icon = menu, Priority = 1, Order = ToolbarItemOrder.Primary };
+            var toolbarItem = new ToolbarItem { Text = AppResources.Menu, Icon = menuIcon, Priority = 1, Order = ToolbarItemOrder.Primary };
             toolbarItem.Clicked += async (sender, args) => await NavigationHelper.ShowMenu();
             ToolbarItems.Add(toolbarItem);
         }

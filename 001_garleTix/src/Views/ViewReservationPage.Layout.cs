@@ -135,7 +135,7 @@ namespace garleTix.Views
         private static string Translate(string key)
         {
             // ProvideValue gets a null service provider here.
-            return (string)((IMarkupExtension)new TranslateExtension { Text = key }).ProvideValue(null);
+            return (string)new TranslateExtension { Text = key }.ProvideValue(null);
         }
 
         private static T FromResources<T>(string key)

@@ -58,8 +58,7 @@ namespace garleTix.Provider.Company
 
         public static async Task<Models.CompanyInfo> GetCompanyInfo()
         {
-            var companyInformation = await new ServiceManager().GetSettings(Settings.SelectedLanguageISO?.Split('-').FirstOrDefault());
-            return companyInformation;
+            return await new ServiceManager().GetSettings(Settings.SelectedLanguageISO?.Split('-').FirstOrDefault());
         }
     }
 }

@@ -77,6 +77,6 @@ namespace garleTix.Views.Popup
             return section;
         }
 
-        private static string Translate(string key) => key == "" ? "" : (string)((IMarkupExtension)new TranslateExtension { Text = key }).ProvideValue(null);
+        private static string Translate(string key) => key == "" ? "" : (string)new TranslateExtension { Text = key }.ProvideValue(null);
     }
 }
