@@ -20,16 +20,16 @@ namespace garleTix.Views
             ServiceManager serviceManager = new ServiceManager();
             // Only the language part of the ISO setting is sent, so "de-DE" becomes "de"; a null
             // setting passes null.
-            var countryInfo = await serviceManager.GetCountries(Settings.SelectedLanguageISO?.Split('-').FirstOrDefault());
+            var country = await serviceManager.GetCountries(Settings.SelectedLanguageISO?.Split('-').FirstOrDefault());
 
             // A null response also lands here, since null is never equal to "0", and the alert
             // then shows a null message.
-            if (countryInfo?.ReturnCode != "0")
+            if (country?.ReturnCode != "0")
             {
-                await DisplayAlert(AppResources.Error, countryInfo?.Message, AppResources.Ok);
+                await DisplayAlert(AppResources.Error, country?.Message, AppResources.Ok);
                 return;
             }
-            foreach (var item in countryInfo.CountryInfo)
+            foreach (var item in country.CountryInfo)
             {
                 if (item.CountryPhoneCode == "49" || item.CountryPhoneCode == "90")
                 {
@@ -44,10 +44,10 @@ namespace garleTix.Views
             }
             // Moving each preferred code to the front in the same order keeps the backing list in
             // step with the picker indexes.
-            foreach (var item in countryInfo.CountryInfo.Where(e => e.CountryPhoneCode == "49" || e.CountryPhoneCode == "90").ToList())
-                countryInfo.CountryInfo.Move(countryInfo.CountryInfo.IndexOf(item), 0);
+            foreach (var item in country.CountryInfo.Where(e => e.CountryPhoneCode == "49" || e.CountryPhoneCode == "90").ToList())
+                country.CountryInfo.Move(country.CountryInfo.IndexOf(item), 0);
             // Without a "49" entry this index is -1, which leaves the picker unselected.
-            var index = countryInfo.CountryInfo.IndexOf(countryInfo.CountryInfo.FirstOrDefault(e => e.CountryPhoneCode == "49"));
+            var index = country.CountryInfo.IndexOf(country.CountryInfo.FirstOrDefault(e => e.CountryPhoneCode == "49"));
             CountryAreaCodePicker.SelectedIndex = index;
         }
     }

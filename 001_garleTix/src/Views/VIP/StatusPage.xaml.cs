@@ -50,7 +50,7 @@ namespace garleTix.Views.VIP
             {
                 Device.BeginInvokeOnMainThread(async () =>
                 {
-                    var page = CrossPageModal.GetPage("CrossPageModal") as CrossPageModal;
+                    var page = CrossPageModal.GetPage(nameof(CrossPageModal)) as CrossPageModal;
                     await page?.DisAppear();
 
                     Analytics.TrackEvent("StatusPage -> Bronze, Silver, Gold Seçildi", new System.Collections.Generic.Dictionary<string, string>{
